@@ -1,0 +1,9 @@
+using LuaInterface;
+using Bow.Modle;
+
+namespace Assets.Scripts.Network
+{
+	class LuaProtoBuffer
+	{
+    }
+}

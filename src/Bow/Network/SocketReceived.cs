@@ -61,7 +61,7 @@ namespace Bow.Network
                     Loom.QueueOnMainThread(() =>
                     {
                         var buffer = pkg.ReadBytes();
-                        Util.CallMethod("SocketReceive", "OnRecvPacket", m_codeDic[client].GetHashCode(), pkg.Code
+                        LuaFramework.Util.CallMethod("SocketReceive", "OnRecvPacket", m_codeDic[client].GetHashCode(), pkg.Code
                         , childCode, new LuaInterface.LuaByteBuffer(buffer));
                     });
                 }

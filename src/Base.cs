@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// LuaBehaviour的基类
+/// </summary>
+public class Base : MonoBehaviour
+{
+}

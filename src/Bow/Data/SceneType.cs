@@ -1,0 +1,11 @@
+namespace Bow.Data
+{
+    public enum SceneType
+    {
+        Main,
+        World,
+        SmallWorld,
+        ServerListScene,
+        LoginScene,
+    }
+}

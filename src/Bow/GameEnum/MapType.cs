@@ -1,0 +1,8 @@
+namespace Bow.GameEnum
+{
+    public enum MapType
+    {
+        WorldMap,
+        SmallWorldMap,
+    }
+}

@@ -138,11 +138,11 @@ namespace LuaInterface
         {
             Lua l = State(L);
             l.NewTable();
-            l.PushNumber(v.x);
+            PushNumber(l, v.x);
             l.SetField(-2, "x");
-            l.PushNumber(v.y);
+            PushNumber(l, v.y);
             l.SetField(-2, "y");
-            l.PushNumber(v.z);
+            PushNumber(l, v.z);
             l.SetField(-2, "z");
         }
 
@@ -153,13 +153,21 @@ namespace LuaInterface
             else if (o is bool) l.PushBoolean((bool)o);
             else if (o is string) l.PushString((string)o);
             else if (o is int || o is long || o is short || o is byte || o is sbyte || o is ushort || o is uint) l.PushInteger(Convert.ToInt64(o));
-            else if (o is float || o is double || o is decimal) l.PushNumber(Convert.ToDouble(o));
+            else if (o is float || o is double || o is decimal) PushNumber(l, Convert.ToDouble(o));
             else if (o is Enum) l.PushInteger(Convert.ToInt64(o));
             else if (o is Vector3) Push(L, (Vector3)o);
             else if (o is LuaByteBuffer) l.PushBuffer(((LuaByteBuffer)o).buffer ?? new byte[0]);
             else if (o is LuaTable) l.RawGetInteger(LuaRegistry.Index, ((LuaTable)o).m_ref);
             else if (o is LuaFunction) l.RawGetInteger(LuaRegistry.Index, ((LuaFunction)o).m_ref);
             else PushObject(L, o);
+        }
+
+        /// <summary>ToLua's Lua has one number type: a whole number goes in as a Lua integer, so
+        /// that it reads back the same (7, not 7.0).</summary>
+        static void PushNumber(Lua l, double n)
+        {
+            if (Math.Floor(n) == n && Math.Abs(n) < 1e15) l.PushInteger((long)n);
+            else l.PushNumber(n);
         }
 
         public static void PushObject(IntPtr L, object o)
@@ -205,7 +213,7 @@ namespace LuaInterface
         public static int lua_gettop(IntPtr L) { return State(L).GetTop(); }
         public static void lua_pushboolean(IntPtr L, bool value) { State(L).PushBoolean(value); }
         public static void lua_pushinteger(IntPtr L, long n) { State(L).PushInteger(n); }
-        public static void lua_pushnumber(IntPtr L, double n) { State(L).PushNumber(n); }
+        public static void lua_pushnumber(IntPtr L, double n) { ToLua.Push(L, n); }
         public static void lua_pushnil(IntPtr L) { State(L).PushNil(); }
         public static bool lua_toboolean(IntPtr L, int index) { return State(L).ToBoolean(index); }
 

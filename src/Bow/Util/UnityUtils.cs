@@ -60,7 +60,7 @@ namespace Bow.Util
             {
                 return 0;
             }
-            return (int)(Math.Sqrt(dx * dx + dy * dy) * (t1 - t0));
+            return (int)Math.Round(Math.Sqrt(dx * dx + dy * dy) * (t1 - t0));
         }
 
         public static void UnityToAndroid(string func)

@@ -14,6 +14,7 @@ using Xunit;
 public abstract class Fixture : IDisposable
 {
     protected readonly List<string> Logs = new List<string>();
+    protected readonly List<string> Errors = new List<string>();
     protected readonly string DataDir = Path.Combine(Path.GetTempPath(), "bow-test-" + Guid.NewGuid().ToString("N"));
 
     static readonly string[] Singletons =
@@ -31,12 +32,14 @@ public abstract class Fixture : IDisposable
         GameStart.Instance = null;
         foreach (FieldInfo f in typeof(AppConst).GetFields()) if (!f.FieldType.IsValueType && f.FieldType != typeof(string)) f.SetValue(null, null);
         UICamera.isOverUI = false;
+        ((List<Action>)typeof(Loom).GetField("s_actions", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         Application.logMessageReceived += OnLog;
     }
 
     void OnLog(string message, string stack, LogType type)
     {
         lock (Logs) Logs.Add(message);
+        if (type == LogType.Error || type == LogType.Exception) lock (Errors) Errors.Add(message);
     }
 
     protected bool Logged(string text)

@@ -56,7 +56,7 @@ namespace GameServer
             catch (SocketException)
             {
             }
-            catch (ObjectDisposedException)
+            catch (InvalidOperationException)
             {
             }
         }
@@ -151,6 +151,9 @@ namespace GameServer
             {
             }
             catch (ObjectDisposedException)
+            {
+            }
+            catch (InvalidOperationException)
             {
             }
         }

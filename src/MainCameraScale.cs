@@ -86,9 +86,11 @@ public class MainCameraScale : MonoBehaviour {
         m_cam = this.gameObject.GetComponent<Camera>();
         // Requires a child named "EffectCamera" with a Camera. Every zoom path writes its size.
         m_effectCamera = transform.FindChild("EffectCamera").GetComponent<Camera>();
+        AppConst.EffectCamera = m_effectCamera;
         UICamera.currentCamera = m_cam;
         initCameraSize = m_cam.orthographicSize;
         SetCameraSize(m_cam);
+        AppConst.MainCameraScale = this;
     }
 
     Vector3 m_targetPos;

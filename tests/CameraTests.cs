@@ -67,22 +67,16 @@ public class CameraTests : Fixture
     static readonly Vector2 Centre = new Vector2(960, 540);
     const float Px100 = 0.7407407f;
 
-    [Fact]
-    public void MainCameraPansGlidesZoomsAndEasesBack()
+    /// <summary>A drag pans by the world distance (Y flipped), a quick release glides slowing 10 %
+    /// a frame, a long drag stops at the borders (main and server list cameras alike).</summary>
+    static void PanGlideAndKeepInside(Camera cam)
     {
-        Camera cam = GameCamera("EffectCamera");
-        MainCameraScale scale = cam.gameObject.AddComponent<MainCameraScale>();
-        StandIn.Frame();
-        Camera effect = AppConst.EffectCamera;
-        Assert.Same(scale, AppConst.MainCameraScale);
-        Assert.Equal(4f, cam.orthographicSize);
-
         Press(Centre);
         DragTo(new Vector2(860, 440));
         Near(Px100, cam.transform.position.x);
         Near(-Px100, cam.transform.position.y);
         Release(new Vector2(860, 440));
-        float[] xs = Enumerable.Range(0, 4).Select(i => { StandIn.Frame(); return cam.transform.position.x; }).ToArray();
+        float[] xs = Enumerable.Range(0, 3).Select(i => { StandIn.Frame(); return cam.transform.position.x; }).ToArray();
         Assert.True(xs[1] - xs[0] > 0.05f);
         Near(0.9f, (xs[2] - xs[1]) / (xs[1] - xs[0]), 0.001f);
         StandIn.Frames(60);
@@ -93,6 +87,19 @@ public class CameraTests : Fixture
         Near(-(7.5f - 1.3f), cam.transform.position.y);
         StandIn.Frames(10);
         Release(Vector2.zero);
+    }
+
+    [Fact]
+    public void MainCameraPansGlidesZoomsAndEasesBack()
+    {
+        Camera cam = GameCamera("EffectCamera");
+        MainCameraScale scale = cam.gameObject.AddComponent<MainCameraScale>();
+        StandIn.Frame();
+        Camera effect = AppConst.EffectCamera;
+        Assert.Same(scale, AppConst.MainCameraScale);
+        Assert.Equal(4f, cam.orthographicSize);
+
+        PanGlideAndKeepInside(cam);
 
         Pinch(200, 80, 1);
         Near(3.6f, cam.orthographicSize);
@@ -212,22 +219,7 @@ public class CameraTests : Fixture
         StandIn.Frame();
         Assert.Equal(4f, cam.orthographicSize);
 
-        Press(Centre);
-        DragTo(new Vector2(860, 440));
-        Near(Px100, cam.transform.position.x);
-        Near(-Px100, cam.transform.position.y);
-        Release(new Vector2(860, 440));
-        float[] xs = Enumerable.Range(0, 3).Select(i => { StandIn.Frame(); return cam.transform.position.x; }).ToArray();
-        Assert.True(xs[1] - xs[0] > 0.05f);
-        Near(0.9f, (xs[2] - xs[1]) / (xs[1] - xs[0]), 0.001f);
-        StandIn.Frames(60);
-
-        Press(new Vector2(1900, 1000));
-        DragTo(Vector2.zero);
-        Near(11.88f - (4 - 2.7f) * 1920 / 1080f, cam.transform.position.x);
-        Near(-(7.5f - 1.3f), cam.transform.position.y);
-        StandIn.Frames(10);
-        Release(Vector2.zero);
+        PanGlideAndKeepInside(cam);
 
         Pinch(200, 80, 12);
         Near(1.8f, cam.orthographicSize);

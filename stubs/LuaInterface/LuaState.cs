@@ -258,16 +258,36 @@ return marker, wrap, index, newindex";
         public void Dispose() { m_lua.Dispose(); }
     }
 
-    public class LuaTable
+    /// <summary>A Lua value held in the registry.</summary>
+    public abstract class LuaBaseRef
     {
-        readonly Lua m_lua;
+        protected readonly Lua m_lua;
         internal readonly int m_ref;
 
-        internal LuaTable(Lua lua, int reference)
+        protected LuaBaseRef(Lua lua, int reference)
         {
             m_lua = lua;
             m_ref = reference;
         }
+
+        /// <summary>The same Lua value (rawequal), whichever reference holds it.</summary>
+        public override bool Equals(object o)
+        {
+            LuaBaseRef other = o as LuaBaseRef;
+            if (other == null) return false;
+            m_lua.RawGetInteger(LuaRegistry.Index, m_ref);
+            m_lua.RawGetInteger(LuaRegistry.Index, other.m_ref);
+            bool same = m_lua.RawEqual(-1, -2);
+            m_lua.Pop(2);
+            return same;
+        }
+
+        public override int GetHashCode() { return 0; }
+    }
+
+    public class LuaTable : LuaBaseRef
+    {
+        internal LuaTable(Lua lua, int reference) : base(lua, reference) { }
 
         public object this[string key]
         {
@@ -304,30 +324,9 @@ return marker, wrap, index, newindex";
         }
     }
 
-    public class LuaFunction
+    public class LuaFunction : LuaBaseRef
     {
-        readonly Lua m_lua;
-        internal readonly int m_ref;
-
-        internal LuaFunction(Lua lua, int reference)
-        {
-            m_lua = lua;
-            m_ref = reference;
-        }
-
-        /// <summary>The same Lua value (rawequal), whichever reference holds it.</summary>
-        public override bool Equals(object o)
-        {
-            LuaFunction other = o as LuaFunction;
-            if (other == null) return false;
-            m_lua.RawGetInteger(LuaRegistry.Index, m_ref);
-            m_lua.RawGetInteger(LuaRegistry.Index, other.m_ref);
-            bool same = m_lua.RawEqual(-1, -2);
-            m_lua.Pop(2);
-            return same;
-        }
-
-        public override int GetHashCode() { return 0; }
+        internal LuaFunction(Lua lua, int reference) : base(lua, reference) { }
 
         public object[] Call(params object[] args)
         {

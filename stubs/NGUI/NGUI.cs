@@ -13,7 +13,6 @@ public class UIWidget : MonoBehaviour
     public int width = 100;
     public int height = 100;
     public Pivot pivot = Pivot.Center;
-    public Color color = Color.white;
 }
 
 public static class NGUIText
@@ -71,10 +70,7 @@ public class UILabel : UIWidget
     }
 }
 
-public class UISprite : UIWidget
-{
-    public string spriteName;
-}
+public class UISprite : UIWidget { }
 
 public class UITexture : UIWidget
 {
@@ -112,7 +108,6 @@ public class UIPanel : MonoBehaviour
 public class UIGrid : UIWidgetContainer
 {
     public float cellWidth = 200f;
-    public float cellHeight = 200f;
 }
 
 public class UIScrollView : MonoBehaviour

@@ -42,7 +42,6 @@ namespace UnityEngine
         internal static readonly Dictionary<string, float> s_axes = new Dictionary<string, float>();
 
         public static int touchCount { get { return s_touches.Length; } }
-        public static Touch[] touches { get { return (Touch[])s_touches.Clone(); } }
         public static Touch GetTouch(int index) { return s_touches[index]; }
         public static Vector3 mousePosition { get; internal set; }
         public static bool GetMouseButton(int button) { return button == 0 && s_held; }
@@ -197,8 +196,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float orthographicSize = 5f;
-        public bool orthographic = true;
-        public float depth;
 
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
@@ -222,8 +219,6 @@ namespace UnityEngine
         readonly Dictionary<string, Vector2> m_scales = new Dictionary<string, Vector2>();
         readonly Dictionary<string, Vector2> m_offsets = new Dictionary<string, Vector2>();
         readonly Dictionary<string, Vector4> m_vectors = new Dictionary<string, Vector4>();
-        public Color color = Color.white;
-
         public void SetTextureScale(string name, Vector2 value) { m_scales[name] = value; }
         public Vector2 GetTextureScale(string name) { Vector2 v; return m_scales.TryGetValue(name, out v) ? v : Vector2.one; }
         public void SetTextureOffset(string name, Vector2 value) { m_offsets[name] = value; }
@@ -263,7 +258,6 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
         public bool mute;
-        public float volume = 1f;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = clip != null; }
         public void Stop() { isPlaying = false; }
@@ -277,11 +271,7 @@ namespace UnityEngine
 
     public class Collider : Component { }
 
-    public class BoxCollider : Collider
-    {
-        public Vector3 center;
-        public Vector3 size = Vector3.one;
-    }
+    public class BoxCollider : Collider { }
 
     /// <summary>The device: every call is logged and nothing is granted.</summary>
     public class AndroidJavaObject

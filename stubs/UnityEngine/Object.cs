@@ -49,7 +49,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 
         public static void Destroy(Object obj) { DestroyImmediate(obj); }
-        public static void Destroy(Object obj, float t) { DestroyImmediate(obj); }
 
         public static void DestroyImmediate(Object obj)
         {
@@ -211,7 +210,6 @@ namespace UnityEngine
         internal Coroutine m_waitFor;
         internal int m_lastFrame = -1;
         internal bool m_done;
-        internal IEnumerator m_routine;
     }
 
     public class MonoBehaviour : Behaviour
@@ -229,7 +227,6 @@ namespace UnityEngine
         {
             Coroutine co = new Coroutine();
             co.m_owner = this;
-            co.m_routine = routine;
             co.m_stack.Push(routine);
             Scene.Step(co);
             if (!co.m_done) Scene.s_coroutines.Add(co);
@@ -243,23 +240,6 @@ namespace UnityEngine
             Scene.s_coroutines.Remove(routine);
         }
 
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine co in Scene.s_coroutines.ToArray())
-            {
-                if (co.m_routine == routine) StopCoroutine(co);
-            }
-        }
-
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine co in Scene.s_coroutines.ToArray())
-            {
-                if (co.m_owner == this) StopCoroutine(co);
-            }
-        }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class Transform : Component, IEnumerable
@@ -306,7 +286,6 @@ namespace UnityEngine
         public Quaternion localRotation { get { return m_localRotation; } set { m_localRotation = value; } }
         public Quaternion rotation { get { return m_localRotation; } set { m_localRotation = value; } }
         public Vector3 localEulerAngles { get { return m_localEulerAngles; } set { m_localEulerAngles = value; } }
-        public Vector3 eulerAngles { get { return m_localEulerAngles; } set { m_localEulerAngles = value; } }
 
         public Vector3 lossyScale
         {

@@ -50,6 +50,29 @@ public class NetworkTests : Fixture
     static LuaByteBuffer Bytes(params byte[] bytes) { return new LuaByteBuffer(bytes); }
 
     [Fact]
+    public void FramesAreReadApartAndACutFrameEndsTheStream()
+    {
+        Packet a = new Packet(35) { ClientID = 7, Parameter2 = -1 };
+        a.WriteString("é日志");
+        Packet b = new Packet(100);
+        b.WriteByte(9);
+        b.Write(new byte[] { 1, 2 });
+        byte[] both = a.ToArray().Concat(b.ToArray()).ToArray();
+        System.IO.MemoryStream stream = new System.IO.MemoryStream(both, 0, both.Length - 1);
+        Packet first = Packet.Read(stream);
+        Assert.Equal(35, first.Code);
+        Assert.Equal(7, first.ClientID);
+        Assert.Equal(-1, first.Parameter2);
+        Assert.Equal("é日志", first.ReadString());
+        Assert.Empty(first.ReadBytes());
+        Assert.Null(Packet.Read(stream));
+        Packet second = Packet.Read(new System.IO.MemoryStream(b.ToArray()));
+        Assert.Equal(9, second.ReadByte());
+        Assert.Equal(new byte[] { 1, 2 }, second.ReadBytes());
+        Assert.Throws<System.IO.EndOfStreamException>(() => second.ReadByte());
+    }
+
+    [Fact]
     public void ConnectAnswersOnTheMainThreadAndReachesLua()
     {
         int mainThread = Thread.CurrentThread.ManagedThreadId;

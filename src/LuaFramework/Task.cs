@@ -26,11 +26,6 @@ namespace LuaFramework
             }
         }
 
-        public bool Running
-        {
-            get { return m_running; }
-        }
-
         public void Start()
         {
             if (m_running)

@@ -90,8 +90,6 @@ return marker, wrap, index, newindex";
             EndClass();
         }
 
-        public IntPtr L { get { return m_lua.Handle; } }
-
         static int ObjectToString(IntPtr L)
         {
             object o = ToLua.ToObject(L, 1);

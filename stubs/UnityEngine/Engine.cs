@@ -224,7 +224,6 @@ namespace UnityEngine
         public void SetTextureOffset(string name, Vector2 value) { m_offsets[name] = value; }
         public Vector2 GetTextureOffset(string name) { Vector2 v; return m_offsets.TryGetValue(name, out v) ? v : Vector2.zero; }
         public void SetVector(string name, Vector4 value) { m_vectors[name] = value; }
-        public Vector4 GetVector(string name) { Vector4 v; m_vectors.TryGetValue(name, out v); return v; }
     }
 
     public class Renderer : Component
@@ -260,7 +259,6 @@ namespace UnityEngine
         public bool mute;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = clip != null; }
-        public void Stop() { isPlaying = false; }
     }
 
     public class Animator : Behaviour

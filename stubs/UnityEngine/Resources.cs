@@ -80,10 +80,9 @@ namespace UnityEngine
             return bundle;
         }
 
-        public Object LoadAsset(string name) { return LoadAsset(name, typeof(GameObject)); }
         public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
 
-        public Object LoadAsset(string name, Type type)
+        Object LoadAsset(string name, Type type)
         {
             if (m_destroyed) return null;
             string last = name.Split('/').Last();

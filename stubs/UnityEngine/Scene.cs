@@ -234,10 +234,6 @@ namespace UnityEngine
                 Step(co);
             }
             s_coroutines.RemoveAll(co => co.m_done);
-            foreach (MonoBehaviour b in s_behaviours.ToArray())
-            {
-                if (Runnable(b) && b.m_started) Send(b, "LateUpdate");
-            }
             Event[] events = s_events.ToArray();
             s_events.Clear();
             foreach (Event e in events)

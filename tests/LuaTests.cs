@@ -19,9 +19,9 @@ public class LuaTests : Fixture
         AppConst.GameCamera.transform.position = new Vector3(0, 0, -10);
         AppConst.UICamera.orthographicSize = 1;
         object[] r = Run("local p = LuaToCSFunction.WorldToScreenPoint({x = 5, y = 0, z = 0})\n" +
-            "return LuaToCSFunction.GetScreenWidth(), LuaToCSFunction.GetLoginMd5('abc'), LuaToCSFunction.GetNowTimeYMDHMS(), p.x, p.y, p.z");
+            "return LuaToCSFunction.GetScreenWidth(), LuaToCSFunction.GetLoginMd5('设备-ß-42'), LuaToCSFunction.GetNowTimeYMDHMS(), p.x, p.y, p.z");
         Assert.Equal(1280.0, r[0]);
-        Assert.Equal(DESHelper.GetMd5("abc<LOGIN_MD5_KEY>"), r[1]);
+        Assert.Equal(DESHelper.GetMd5("设备-ß-42<LOGIN_MD5_KEY>"), r[1]);
         Assert.Matches(new Regex(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d$"), (string)r[2]);
         Assert.InRange((double)r[3], 0.999, 1.001);
         Assert.InRange((double)r[4], -0.001, 0.001);

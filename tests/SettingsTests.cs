@@ -142,11 +142,11 @@ public class SettingsTests : Fixture
         mail.Start();
         try
         {
-            LuaToCSFunction.SendFeedBack("http://127.0.0.1:" + port + "/index.php/send_mail/", "me@example.org", "it broke & more", "Bug");
+            Lua.Lua.DoString("LuaToCSFunction.SendFeedBack('http://127.0.0.1:" + port + "/index.php/send_mail/', 'me@example.org', '城堡升级卡住了 & more', 'Bug')");
             Dictionary<string, string> got;
             Assert.True(mail.Mails.TryTake(out got, 5000));
             Assert.Equal("me@example.org", got["address"]);
-            Assert.Equal("it broke & more", got["content"]);
+            Assert.Equal("城堡升级卡住了 & more", got["content"]);
             Assert.Equal("Bug", got["title"]);
         }
         finally

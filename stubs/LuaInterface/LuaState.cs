@@ -74,6 +74,7 @@ return marker, wrap, index, newindex";
         public LuaState()
         {
             m_lua = new Lua();
+            m_lua.Encoding = System.Text.Encoding.UTF8;
             if (m_lua.LoadString(Bootstrap, "tolua") != LuaStatus.OK || m_lua.PCall(0, 4, 0) != LuaStatus.OK)
                 throw new LuaException(m_lua.ToString(-1, false));
             m_lua.SetField((int)LuaRegistry.Index, "tolua_newindex");

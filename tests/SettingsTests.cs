@@ -195,9 +195,11 @@ public class SettingsTests : Fixture
         Assert.Equal(new Vector3(1, 0, 0), child.transform.localPosition);
 
         GameObject copy = new GameObject("Copy");
-        LuaToCSFunction.CloneGameObjectProperty(copy, child);
+        ((LuaFunction)Lua.Lua.DoString("return function(child, copy)\n" +
+            "LuaToCSFunction.SetGameObjectLocalEulerAngles(child, 0, 0, 30) LuaToCSFunction.CloneGameObjectProperty(copy, child) end")[0]).Call(child, copy);
         Assert.Equal(go.transform, copy.transform.parent);
         Assert.Equal(new Vector3(1, 0, 0), copy.transform.localPosition);
+        Assert.Equal(new Vector3(0, 0, 30), copy.transform.localEulerAngles);
 
         LuaToCSFunction.SetGameObjectAndChildrenLayer(go, 5);
         Assert.Equal(5, child.layer);

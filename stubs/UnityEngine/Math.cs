@@ -61,6 +61,39 @@ namespace UnityEngine
         public float x, y, z, w;
         public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
         public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
+
+        /// <summary>Degrees about z, then x, then y, as the engine turns Euler angles.</summary>
+        internal static Quaternion Euler(Vector3 degrees)
+        {
+            double hx = degrees.x * Mathf.Deg2Rad / 2, hy = degrees.y * Mathf.Deg2Rad / 2, hz = degrees.z * Mathf.Deg2Rad / 2;
+            double cx = Math.Cos(hx), sx = Math.Sin(hx), cy = Math.Cos(hy), sy = Math.Sin(hy), cz = Math.Cos(hz), sz = Math.Sin(hz);
+            return new Quaternion((float)(cz * cy * sx + cx * sy * sz), (float)(cz * cx * sy - cy * sx * sz),
+                (float)(cx * cy * sz - sx * sy * cz), (float)(cx * cy * cz + sx * sy * sz));
+        }
+
+        /// <summary>The Euler angles in degrees, each in [0, 360); at x = ±90 the turn about z is folded into y.</summary>
+        internal Vector3 eulerAngles
+        {
+            get
+            {
+                double sinX = Math.Max(-1, Math.Min(1, 2.0 * (w * x - y * z)));
+                double ex, ey, ez = 0;
+                if (Math.Abs(sinX) > 0.99999)
+                {
+                    ex = Math.CopySign(Math.PI / 2, sinX);
+                    ey = Math.Atan2(2.0 * (w * y - x * z), 1 - 2.0 * (y * y + z * z));
+                }
+                else
+                {
+                    ex = Math.Asin(sinX);
+                    ey = Math.Atan2(2.0 * (x * z + w * y), 1 - 2.0 * (x * x + y * y));
+                    ez = Math.Atan2(2.0 * (x * y + w * z), 1 - 2.0 * (x * x + z * z));
+                }
+                return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
+            }
+        }
+
+        static float Degrees(double radians) { return (float)((radians * 180 / Math.PI % 360 + 360) % 360); }
     }
 
     public struct Color

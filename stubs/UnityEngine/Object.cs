@@ -249,7 +249,6 @@ namespace UnityEngine
         Vector3 m_localPosition = Vector3.zero;
         Vector3 m_localScale = Vector3.one;
         Quaternion m_localRotation = Quaternion.identity;
-        Vector3 m_localEulerAngles = Vector3.zero;
 
         internal Transform() { }
 
@@ -285,7 +284,7 @@ namespace UnityEngine
         public Vector3 localScale { get { return m_localScale; } set { m_localScale = value; } }
         public Quaternion localRotation { get { return m_localRotation; } set { m_localRotation = value; } }
         public Quaternion rotation { get { return m_localRotation; } set { m_localRotation = value; } }
-        public Vector3 localEulerAngles { get { return m_localEulerAngles; } set { m_localEulerAngles = value; } }
+        public Vector3 localEulerAngles { get { return m_localRotation.eulerAngles; } set { m_localRotation = Quaternion.Euler(value); } }
 
         public Vector3 lossyScale
         {

@@ -91,6 +91,7 @@ public class MainCameraScale : MonoBehaviour {
         initCameraSize = m_cam.orthographicSize;
         SetCameraSize(m_cam);
         AppConst.MainCameraScale = this;
+        AppConst.GameCamera = m_cam;
     }
 
     Vector3 m_targetPos;

@@ -136,6 +136,23 @@ public class CameraTests : Fixture
     }
 
     [Fact]
+    public void TheMainSceneCameraIsTheOneLuaMovesAfterTheServerList()
+    {
+        BuildScene();
+        new GameObject("Entry").AddComponent<ServerListCreateScript>();
+        StandIn.Frame();
+        Lua.Lua.DoString("LuaToCSFunction.LoadLevel('MainScene')");
+        Camera cam = new GameObject("MainCamera").AddComponent<Camera>();
+        new GameObject("EffectCamera").AddComponent<Camera>().transform.parent = cam.transform;
+        cam.transform.position = new Vector3(3, -2, -10);
+        cam.gameObject.AddComponent<MainCameraScale>();
+        StandIn.Frame();
+        Lua.Lua.DoString("LuaToCSFunction.SetCameraInitSize(5)");
+        Assert.Equal(new Vector3(0, 0, -10), cam.transform.position);
+        Assert.Equal(5f, cam.orthographicSize);
+    }
+
+    [Fact]
     public void WorldCameraDragsSlidesAlongTheEdgeTapsAndAsksForTheMap()
     {
         Camera cam = GameCamera("FarmerCamera");

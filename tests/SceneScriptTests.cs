@@ -165,24 +165,33 @@ public class SceneScriptTests : Fixture
         UIWidget item = Child(go.transform, "Item").AddComponent<UIWidget>();
         StandIn.Frame();
 
-        go.transform.localPosition = new Vector3(0, -50, 0);
-        scroll.onDragFinished();
+        StandIn.Press(go, true);
+        StandIn.Drag(go, new Vector2(20, -50));
+        StandIn.Frame();
+        Near(new Vector3(0, -50, 0), go.transform.localPosition);
+        StandIn.Frame();
+        StandIn.Press(go, false);
         Assert.Equal(8f, go.GetComponent<SpringPanel>().strength);
         StandIn.Run(2f);
         Near(Vector3.zero, go.transform.localPosition);
 
         go.transform.localPosition = new Vector3(0, 30, 0);
         condition.ResetStartPos();
-        go.transform.localPosition = new Vector3(0, 80, 0);
-        scroll.onMomentumMove();
+        StandIn.Press(go, true);
+        StandIn.Drag(go, new Vector2(0, 40));
+        StandIn.Press(go, false);
         StandIn.Run(2f);
         Near(new Vector3(0, 30, 0), go.transform.localPosition);
 
         item.height = 2000;
-        go.transform.localPosition = new Vector3(0, 200, 0);
-        scroll.onDragFinished();
-        StandIn.Run(1f);
-        Near(new Vector3(0, 200, 0), go.transform.localPosition);
+        StandIn.Press(go, true);
+        StandIn.Drag(go, new Vector2(0, 40));
+        StandIn.Press(go, false);
+        StandIn.Frame();
+        float gliding = go.transform.localPosition.y;
+        StandIn.Run(2f);
+        Assert.True(gliding > 70 && go.transform.localPosition.y > gliding + 100, gliding + " then " + go.transform.localPosition.y);
+        Assert.False(go.GetComponent<SpringPanel>().enabled);
     }
 
     [Fact]

@@ -136,6 +136,48 @@ public class UIScrollView : MonoBehaviour
 
     public bool shouldMoveHorizontally { get { return ContentSize().x > panel.GetViewSize().x; } }
     public bool shouldMoveVertically { get { return ContentSize().y > panel.GetViewSize().y; } }
+
+    bool m_pressed, m_draggedThisFrame;
+    Vector3 m_momentum = Vector3.zero;
+
+    /// <summary>A press stops a spring and a glide; the release ends the drag.</summary>
+    void OnPress(bool pressed)
+    {
+        m_pressed = pressed;
+        if (pressed)
+        {
+            m_momentum = Vector3.zero;
+            SpringPanel spring = GetComponent<SpringPanel>();
+            if (spring != null) spring.enabled = false;
+        }
+        else if (onDragFinished != null) onDragFinished();
+    }
+
+    /// <summary>The content follows the drag along its movement axis.</summary>
+    void OnDrag(Vector2 delta)
+    {
+        if (!m_pressed) return;
+        m_momentum = movement == Movement.Horizontal ? new Vector3(delta.x, 0, 0)
+            : movement == Movement.Vertical ? new Vector3(0, delta.y, 0) : new Vector3(delta.x, delta.y, 0);
+        transform.localPosition = transform.localPosition + m_momentum;
+        m_draggedThisFrame = true;
+    }
+
+    /// <summary>Held still, the content stops; let go while moving, it glides on, slowing each frame.</summary>
+    void Update()
+    {
+        if (m_pressed)
+        {
+            if (!m_draggedThisFrame) m_momentum = Vector3.zero;
+            m_draggedThisFrame = false;
+        }
+        else if (m_momentum.sqrMagnitude > 0.01f)
+        {
+            m_momentum = m_momentum * 0.9f;
+            transform.localPosition = transform.localPosition + m_momentum;
+            if (onMomentumMove != null) onMomentumMove();
+        }
+    }
 }
 
 /// <summary>Moves the object's localPosition toward the target each frame, faster with strength.</summary>

@@ -25,26 +25,26 @@ namespace UnityEngine
         static readonly Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
         static float s_fixedAccumulator;
 
-        internal static MethodInfo FindMethod(Type type, string name)
+        internal static MethodInfo FindMethod(Type type, string name, params Type[] parameters)
         {
-            string key = type.FullName + "::" + name;
+            string key = type.FullName + "::" + name + "(" + string.Join<Type>(",", parameters) + ")";
             MethodInfo m;
             if (s_methods.TryGetValue(key, out m)) return m;
             for (Type t = type; t != null && m == null; t = t.BaseType)
             {
-                m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                m = t.GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, parameters, null);
             }
             s_methods[key] = m;
             return m;
         }
 
-        internal static void Send(Component target, string message)
+        internal static void Send(Component target, string message, params object[] args)
         {
-            MethodInfo m = FindMethod(target.GetType(), message);
+            MethodInfo m = FindMethod(target.GetType(), message, Array.ConvertAll(args, a => a.GetType()));
             if (m == null) return;
             try
             {
-                object r = m.Invoke(target, null);
+                object r = m.Invoke(target, args);
                 if (r is IEnumerator && target is MonoBehaviour) ((MonoBehaviour)target).StartCoroutine((IEnumerator)r);
             }
             catch (TargetInvocationException e)

@@ -1,5 +1,5 @@
 // Engine stand-in (UnityEngine): the one control surface for the example, the tests and checks.
-// It plays the engine's part: frames, touches, mouse, GUI events, clicks, the device log, reset.
+// It plays the engine's part: frames, touches, mouse, GUI events, clicks, presses and drags, the device log, reset.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -66,9 +66,17 @@ namespace UnityEngine
         public static void SetPersistentDataPath(string path) { Application.persistentDataPath = path; }
 
         /// <summary>A click on the object: its components get the OnClick message.</summary>
-        public static void Click(GameObject go)
+        public static void Click(GameObject go) { SendAll(go, "OnClick"); }
+
+        /// <summary>A press (true) or release (false) on the object: its components get OnPress(bool).</summary>
+        public static void Press(GameObject go, bool pressed) { SendAll(go, "OnPress", pressed); }
+
+        /// <summary>The pressed touch moves by delta (screen pixels): the object's components get OnDrag(Vector2).</summary>
+        public static void Drag(GameObject go, Vector2 delta) { SendAll(go, "OnDrag", delta); }
+
+        static void SendAll(GameObject go, string message, params object[] args)
         {
-            foreach (Component c in go.m_components.ToArray()) Scene.Send(c, "OnClick");
+            foreach (Component c in go.m_components.ToArray()) Scene.Send(c, message, args);
         }
 
         public static string PlayedState(Animator animator) { return animator.m_state; }

@@ -251,5 +251,6 @@ public class SceneScriptTests : Fixture
         Near(new Vector3(0, 693, 0), plots.GetChild(9999).position, 0.1f);
         HashSet<string> names = new HashSet<string>(Enumerable.Range(0, 10000).Select(i => plots.GetChild(i).name));
         Assert.Subset(new HashSet<string>(Enumerable.Range(2, 9).Select(i => "WorldMap_" + i)), names);
+        Assert.All(Enumerable.Range(0, 10000), i => Assert.Equal(plots.GetChild(i).name, plots.GetChild(i).GetComponent<SpriteRenderer>().sprite.name));
     }
 }

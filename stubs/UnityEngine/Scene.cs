@@ -103,13 +103,17 @@ namespace UnityEngine
             return go;
         }
 
+        /// <summary>Every value down to Component, the engine's own components included; the object
+        /// links, a behaviour's run state and a renderer's own material stay the clone's.</summary>
         static void CopyFields(Component from, Component to)
         {
-            for (Type t = from.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+            for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
             {
+                if (t == typeof(MonoBehaviour)) continue;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     Type ft = f.FieldType;
+                    if (ft == typeof(Material)) continue;
                     if (ft.IsValueType || ft == typeof(string) || typeof(Object).IsAssignableFrom(ft)) f.SetValue(to, f.GetValue(from));
                 }
             }

@@ -231,7 +231,7 @@ public class UITests : Fixture
     {
         File.WriteAllText(LuaFramework.Util.DataPath + "GameMask.unity3d", "GameMask UITexture\n");
         File.WriteAllText(LuaFramework.Util.DataPath + "Shared.unity3d", "Shared\n");
-        Lua.Lua.DoString("LuaToCSFunction.SetAssetBundlesDependenciesTable({ GameMask = { 'Shared' } })");
+        Lua.Lua.DoString("LuaToCSFunction.SetAssetBundlesDependenciesTable({ GameMask = { 'Shared', 'NoSuchDep' } })");
         Dictionary<string, AssetBundle> bundles = (Dictionary<string, AssetBundle>)typeof(ObjectPoolManager)
             .GetField("m_bundles", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ObjectPoolManager.Instance);
 

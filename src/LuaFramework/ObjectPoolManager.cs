@@ -51,7 +51,10 @@ namespace LuaFramework
                 }
             }
             bundle = AssetBundle.LoadFromFile(Util.DataPath + bundleName + ".unity3d");
-            m_bundles[bundleName] = bundle;
+            if (bundle != null)
+            {
+                m_bundles[bundleName] = bundle;
+            }
             return bundle;
         }
 

@@ -193,7 +193,8 @@ public class UITests : Fixture
 
         loading.SetUpdateInfo(LoadState.Loading);
         Assert.Equal("Updating resources", Widget<UILabel>(ui, "LoadLabel").text);
-        Assert.True(Child(ui, "FilesCount").activeSelf);
+        Assert.True(Child(ui, "FilesCountPoint").activeInHierarchy);
+        Assert.False(Child(ui, "ProgressPoint").activeInHierarchy);
         Assert.False(Child(ui, "Progress").activeSelf);
         StandIn.Run(2.5f);
         Assert.InRange(slider.value, 0.45f, 0.55f);

@@ -150,6 +150,24 @@ public class NetworkTests : Fixture
     }
 
     [Fact]
+    public void ServersConnectedInOneGoAreAllKeptSendingAndHeard()
+    {
+        Dictionary<ClientType, BaseClient> clients = SocketManager.Instance.Out.GetClientDic();
+        for (int round = 0; round < 100; round++)
+        {
+            Lua.Lua.DoString("for t = 2, 6 do LuaToCSFunction.ConnectServerByType(t, '127.0.0.1', " + m_server.Port + ") end");
+            Assert.True(RunUntil(() => { lock (Logs) return Logs.Count(l => l.StartsWith("ConnectServerCallback")) == 5 * (round + 1); }));
+            Assert.Equal(5, clients.Count);
+            foreach (int type in new[] { 2, 4, 5, 6 }) SocketManager.Instance.Out.SendSocketPkg(type, 200 + round, 1, Bytes(7));
+            string[] heard = new[] { 2, 4, 5, 6 }.Select(t => "SocketReceive.OnRecvPacket " + t + " " + (200 + round) + (t == 4 ? " 0 07" : " 1 07")).ToArray();
+            Assert.True(RunUntil(() => heard.All(Logged)), "round " + round);
+            SocketManager.Instance.DisConnect();
+            Assert.True(RunUntil(() => clients.Count == 0));
+        }
+        Assert.Empty(Errors);
+    }
+
+    [Fact]
     public void TheVersionReplyIsHandledInCSharpAndDoesNotReachLua()
     {
         Connect(ClientType.Main);

@@ -10,6 +10,9 @@ namespace ClientLibrary
 
     public class IPV6BaseClient : BaseClient
     {
+        // 回调逐个执行：它们会填写所有连接共用的表
+        private static readonly object s_callbackLock = new object();
+
         public IPV6BaseClient(byte[] sendBuffer, byte[] recvBuffer) : base(sendBuffer, recvBuffer)
         {
         }
@@ -33,11 +36,17 @@ namespace ClientLibrary
                 if (!ok)
                 {
                     socket.Close();
-                    callback(false, this, param);
+                    lock (s_callbackLock)
+                    {
+                        callback(false, this, param);
+                    }
                     return;
                 }
                 Attach(socket);
-                callback(true, this, param);
+                lock (s_callbackLock)
+                {
+                    callback(true, this, param);
+                }
                 StartReceive();
             });
             return true;

@@ -16,15 +16,11 @@ namespace LuaFramework
             public EventDelegate Delegate;
         }
 
-        private AssetBundle m_bundle;
-        private string m_text;
         private Dictionary<GameObject, UIEventListener.VoidDelegate> m_clicks = new Dictionary<GameObject, UIEventListener.VoidDelegate>();
         private List<LuaDelegate> m_delegates = new List<LuaDelegate>();
 
         public void OnInit(AssetBundle bundle, string text)
         {
-            m_bundle = bundle;
-            m_text = text;
         }
 
         private static object[] Args(LuaTable self, object first, bool withFirst, object[] args)

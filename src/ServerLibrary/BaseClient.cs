@@ -20,8 +20,6 @@ namespace ServerLibrary
     /// </summary>
     public class BaseClient
     {
-        protected byte[] m_sendBuffer;
-        protected byte[] m_recvBuffer;
         private Socket m_socket;
         private NetworkStream m_stream;
         private readonly object m_sendLock = new object();
@@ -32,8 +30,6 @@ namespace ServerLibrary
 
         public BaseClient(byte[] sendBuffer, byte[] recvBuffer)
         {
-            m_sendBuffer = sendBuffer;
-            m_recvBuffer = recvBuffer;
         }
 
         /// <summary>

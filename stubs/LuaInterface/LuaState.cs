@@ -28,7 +28,7 @@ namespace LuaInterface
         public LuaByteBuffer(byte[] buf) { buffer = buf; }
     }
 
-    public class LuaState : IDisposable
+    public class LuaState
     {
         const string Bootstrap = @"
 local marker = {}
@@ -253,8 +253,6 @@ return marker, wrap, index, newindex";
 
         /// <summary>A full garbage collection of the Lua heap.</summary>
         public void Collect() { DoString("collectgarbage('collect')", "LuaState.Collect"); }
-
-        public void Dispose() { m_lua.Dispose(); }
     }
 
     /// <summary>A Lua value held in the registry.</summary>

@@ -8,7 +8,7 @@ public class UIWidgetContainer : MonoBehaviour { }
 
 public class UIWidget : MonoBehaviour
 {
-    public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
+    public enum Pivot { TopLeft, Center }
 
     public int width = 100;
     public int height = 100;
@@ -17,12 +17,12 @@ public class UIWidget : MonoBehaviour
 
 public static class NGUIText
 {
-    public enum Alignment { Automatic, Left, Center, Right, Justified }
+    public enum Alignment { Automatic, Left, Center }
 }
 
 public class UILabel : UIWidget
 {
-    public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
+    public enum Overflow { ShrinkContent, ResizeFreely, ResizeHeight }
 
     public string text = "";
     public int fontSize = 20;
@@ -78,7 +78,6 @@ public class UITexture : UIWidget
     public Material material
     {
         get { return m_material ?? (m_material = new Material { name = name }); }
-        set { m_material = value; }
     }
 }
 
@@ -112,7 +111,7 @@ public class UIGrid : UIWidgetContainer
 
 public class UIScrollView : MonoBehaviour
 {
-    public enum Movement { Horizontal, Vertical, Unrestricted, Custom }
+    public enum Movement { Horizontal, Vertical }
     public delegate void OnDragNotification();
 
     public Movement movement = Movement.Horizontal;
@@ -157,8 +156,7 @@ public class UIScrollView : MonoBehaviour
     void OnDrag(Vector2 delta)
     {
         if (!m_pressed) return;
-        m_momentum = movement == Movement.Horizontal ? new Vector3(delta.x, 0, 0)
-            : movement == Movement.Vertical ? new Vector3(0, delta.y, 0) : new Vector3(delta.x, delta.y, 0);
+        m_momentum = movement == Movement.Horizontal ? new Vector3(delta.x, 0, 0) : new Vector3(0, delta.y, 0);
         transform.localPosition = transform.localPosition + m_momentum;
         m_draggedThisFrame = true;
     }

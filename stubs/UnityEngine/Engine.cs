@@ -26,7 +26,7 @@ namespace UnityEngine
         }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved }
 
     public struct Touch
     {
@@ -63,8 +63,8 @@ namespace UnityEngine
 
     public enum EventType
     {
-        MouseDown = 0, MouseUp = 1, MouseMove = 2, MouseDrag = 3, KeyDown = 4, KeyUp = 5, ScrollWheel = 6, Repaint = 7, Layout = 8,
-        mouseDown = 0, mouseUp = 1, mouseMove = 2, mouseDrag = 3, keyDown = 4, keyUp = 5, scrollWheel = 6, repaint = 7, layout = 8,
+        MouseDown = 0, MouseUp = 1, MouseDrag = 3,
+        mouseDown = 0, mouseUp = 1, mouseDrag = 3,
     }
 
     public class Event
@@ -75,7 +75,7 @@ namespace UnityEngine
         public Vector2 mousePosition { get; set; }
     }
 
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum LogType { Error = 0, Log = 3, Exception = 4 }
 
     public static class Debug
     {
@@ -85,14 +85,11 @@ namespace UnityEngine
             Application.RaiseLog(message, stack, type);
         }
         public static void Log(object message) { Write(message == null ? "Null" : message.ToString(), Environment.StackTrace, LogType.Log); }
-        public static void Log(object message, Object context) { Log(message); }
-        public static void LogWarning(object message) { Write(message == null ? "Null" : message.ToString(), Environment.StackTrace, LogType.Warning); }
         public static void LogError(object message) { Write(message == null ? "Null" : message.ToString(), Environment.StackTrace, LogType.Error); }
-        public static void LogError(object message, Object context) { LogError(message); }
         public static void LogException(Exception exception) { Write(exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "", LogType.Exception); }
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
+    public enum RuntimePlatform { WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
 
     public static class Application
     {
@@ -161,9 +158,7 @@ namespace UnityEngine
         }
 
         public static void Save() { File.WriteAllText(FilePath, System.Text.Json.JsonSerializer.Serialize(Values)); }
-        public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
         public static void SetString(string key, string value) { Values[key] = value; Save(); }
         public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
         public static string GetString(string key) { return GetString(key, ""); }
@@ -220,7 +215,7 @@ namespace UnityEngine
         readonly Dictionary<string, Vector2> m_offsets = new Dictionary<string, Vector2>();
         readonly Dictionary<string, Vector4> m_vectors = new Dictionary<string, Vector4>();
         public void SetTextureScale(string name, Vector2 value) { m_scales[name] = value; }
-        public Vector2 GetTextureScale(string name) { Vector2 v; return m_scales.TryGetValue(name, out v) ? v : Vector2.one; }
+        public Vector2 GetTextureScale(string name) { Vector2 v; return m_scales.TryGetValue(name, out v) ? v : new Vector2(1, 1); }
         public void SetTextureOffset(string name, Vector2 value) { m_offsets[name] = value; }
         public Vector2 GetTextureOffset(string name) { Vector2 v; return m_offsets.TryGetValue(name, out v) ? v : Vector2.zero; }
         public void SetVector(string name, Vector4 value) { m_vectors[name] = value; }
@@ -229,11 +224,9 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material m_material;
-        public bool enabled = true;
         public Material material
         {
             get { return m_material ?? (m_material = new Material { name = name }); }
-            set { m_material = value; }
         }
     }
 
@@ -289,8 +282,6 @@ namespace UnityEngine
             StandIn.Device(m_className, methodName, args);
             return default(T);
         }
-
-        public void CallStatic(string methodName, params object[] args) { StandIn.Device(m_className, methodName, args); }
 
         public T GetStatic<T>(string fieldName)
         {

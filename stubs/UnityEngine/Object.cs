@@ -31,20 +31,7 @@ namespace UnityEngine
         public override int GetHashCode() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
-        public static Object Instantiate(Object original)
-        {
-            if (original is GameObject) return Scene.Clone((GameObject)original);
-            Component c = original as Component;
-            if (c != null)
-            {
-                GameObject go = Scene.Clone(c.gameObject);
-                return go.GetComponent(c.GetType());
-            }
-            Object copy = (Object)original.MemberwiseClone();
-            copy.m_destroyed = false;
-            copy.name = original.name + "(Clone)";
-            return copy;
-        }
+        public static Object Instantiate(Object original) { return Scene.Clone((GameObject)original); }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 
@@ -52,11 +39,7 @@ namespace UnityEngine
 
         public static void DestroyImmediate(Object obj)
         {
-            if (IsNull(obj)) return;
-            if (obj is GameObject) Scene.DestroyGameObject((GameObject)obj);
-            else if (obj is Transform) Scene.DestroyGameObject(((Transform)obj).gameObject);
-            else if (obj is Component) Scene.DestroyComponent((Component)obj);
-            else obj.m_destroyed = true;
+            if (!IsNull(obj)) Scene.DestroyGameObject((GameObject)obj);
         }
 
         public static void DontDestroyOnLoad(Object target)
@@ -77,7 +60,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false) { }
         internal GameObject(string name, bool isAsset)
         {
@@ -90,14 +72,12 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return m_transform; } }
-        public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return m_activeSelf; } }
         public bool activeInHierarchy
         {
             get { return m_activeSelf && (m_transform.parent == null || m_transform.parent.gameObject.activeInHierarchy); }
         }
         public Camera camera { get { return GetComponent<Camera>(); } }
-        public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
         public void SetActive(bool value)
         {
@@ -152,8 +132,6 @@ namespace UnityEngine
             return null;
         }
 
-        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             List<T> list = new List<T>();
@@ -178,13 +156,11 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return m_gameObject; } }
         public Transform transform { get { return m_gameObject.transform; } }
-        public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
+        public string tag { get { return m_gameObject.tag; } }
         public Camera camera { get { return GetComponent<Camera>(); } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
         public Component GetComponent(string type) { return m_gameObject.GetComponent(type); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_gameObject.GetComponentsInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return m_gameObject.GetComponentsInChildren<T>(false); }
     }
 
@@ -207,7 +183,6 @@ namespace UnityEngine
         internal readonly Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
         internal MonoBehaviour m_owner;
         internal float m_waitUntil;
-        internal Coroutine m_waitFor;
         internal int m_lastFrame = -1;
         internal bool m_done;
     }
@@ -219,7 +194,6 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) { Scene.AddInvoke(this, methodName, time, -1); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Scene.AddInvoke(this, methodName, time, repeatRate); }
-        public void CancelInvoke() { Scene.s_invokes.RemoveAll(i => i.Owner == this); }
         public void CancelInvoke(string methodName) { Scene.s_invokes.RemoveAll(i => i.Owner == this && i.Method == methodName); }
         public bool IsInvoking(string methodName) { return Scene.s_invokes.Exists(i => i.Owner == this && i.Method == methodName); }
 
@@ -261,8 +235,6 @@ namespace UnityEngine
         public Transform root { get { return m_parent == null ? this : m_parent.root; } }
         public int childCount { get { return m_children.Count; } }
         public Transform GetChild(int index) { return m_children[index]; }
-
-        public void SetParent(Transform parent) { SetParent(parent, true); }
 
         public void SetParent(Transform parent, bool worldPositionStays)
         {

@@ -46,18 +46,13 @@ namespace UnityEngine
                 GameObject go = Prefab.Parse(File.ReadAllLines(file)).FirstOrDefault();
                 asset = typeof(Component).IsAssignableFrom(type) ? (Object)go.GetComponent(type) : go;
             }
-            else if (ext == ".txt" || ext == ".json" || ext == ".bytes")
+            else if (ext == ".txt")
             {
                 asset = new TextAsset { name = name, text = File.ReadAllText(file) };
             }
-            else if (type != typeof(Object) && !type.IsAbstract)
-            {
-                asset = (Object)Activator.CreateInstance(type);
-                asset.name = name;
-            }
             else
             {
-                asset = ext == ".wav" || ext == ".ogg" || ext == ".mp3" ? new AudioClip() : (Object)new Sprite();
+                asset = (Object)Activator.CreateInstance(type);
                 asset.name = name;
             }
             if (asset != null && !type.IsInstanceOfType(asset)) return null;

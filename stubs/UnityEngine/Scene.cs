@@ -44,8 +44,7 @@ namespace UnityEngine
             if (m == null) return;
             try
             {
-                object r = m.Invoke(target, args);
-                if (r is IEnumerator && target is MonoBehaviour) ((MonoBehaviour)target).StartCoroutine((IEnumerator)r);
+                m.Invoke(target, args);
             }
             catch (TargetInvocationException e)
             {
@@ -155,11 +154,10 @@ namespace UnityEngine
         }
 
         /// <summary>Runs a coroutine until its next yield: null waits a frame, WaitForSeconds the
-        /// time, a Coroutine its end; a nested enumerator runs inside it.</summary>
+        /// time; a nested enumerator runs inside it.</summary>
         internal static void Step(Coroutine co)
         {
             co.m_lastFrame = Time.frameCount;
-            co.m_waitFor = null;
             while (co.m_stack.Count > 0 && !co.m_done)
             {
                 IEnumerator top = co.m_stack.Peek();
@@ -186,7 +184,6 @@ namespace UnityEngine
                     continue;
                 }
                 if (current is WaitForSeconds) co.m_waitUntil = Time.time + ((WaitForSeconds)current).m_seconds;
-                else if (current is Coroutine) co.m_waitFor = (Coroutine)current;
                 return;
             }
             co.m_done = true;
@@ -233,7 +230,6 @@ namespace UnityEngine
             foreach (Coroutine co in s_coroutines.ToArray())
             {
                 if (co.m_done || co.m_lastFrame == Time.frameCount || !co.m_owner.gameObject.activeInHierarchy) continue;
-                if (co.m_waitFor != null && !co.m_waitFor.m_done) continue;
                 if (co.m_waitUntil > Time.time + 1e-5f) continue;
                 Step(co);
             }

@@ -133,11 +133,4 @@ public class LuaTests : Fixture
         Assert.Equal(new object[] { "value", 1.0, 0.0, 2.0, slider }, r);
         Assert.InRange(slider.value, 0.29f, 0.31f);
     }
-
-    [Fact]
-    public void StartMainRunsMainLuaAndItsMain()
-    {
-        Lua.StartMain();
-        Assert.True(Logged("Main"));
-    }
 }

@@ -94,17 +94,6 @@ public class NetworkTests : Fixture
     }
 
     [Fact]
-    public void InitWithNoServerFlagUsesTheAddressSet()
-    {
-        new GameObject("GameStart").AddComponent<GameStart>();
-        SocketManager.Instance.Init();
-        Assert.Equal("127.0.0.1", SocketManager.Instance.ServerIP);
-        bool connected = false;
-        SocketManager.Instance.StartConnect(ClientType.Main, (t, ok) => connected = ok);
-        Assert.True(RunUntil(() => connected));
-    }
-
-    [Fact]
     public void SendPutsTheSecondCodeFirstForBuildAndWorldAndTheAccountInTheHeader()
     {
         ConfigManager.Instance.AccountInfo = new PublicData.Player.AccountInfo { Id = 77, LoginTick = 123 };

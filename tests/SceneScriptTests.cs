@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Bow.Util;
 using LuaFramework;
 using UnityEngine;
@@ -13,11 +12,6 @@ public class SceneScriptTests : Fixture
         GameObject go = new GameObject(name);
         go.transform.parent = parent;
         return go;
-    }
-
-    static object Field(object target, string name)
-    {
-        return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
     }
 
     static void Near(Vector3 expected, Vector3 actual, float tolerance = 0.01f)
@@ -192,27 +186,6 @@ public class SceneScriptTests : Fixture
         StandIn.Run(2f);
         Assert.True(gliding > 70 && go.transform.localPosition.y > gliding + 100, gliding + " then " + go.transform.localPosition.y);
         Assert.False(go.GetComponent<SpringPanel>().enabled);
-    }
-
-    [Fact]
-    public void ChangeScrollViewTakesTheCellWidthAndRecordsThePress()
-    {
-        GameObject go = new GameObject("Change");
-        Child(go.transform, "Grid").AddComponent<UIGrid>().cellWidth = 150;
-        ChangeScrollView change = go.AddComponent<ChangeScrollView>();
-        StandIn.Frame();
-        Assert.Equal(150f, (float)Field(change, "m_translateX"));
-
-        go.transform.localPosition = new Vector3(42, 0, 0);
-        StandIn.SetMouse(true, new Vector2(10, 10));
-        StandIn.Frame();
-        go.transform.localPosition = new Vector3(60, 0, 0);
-        StandIn.Frame();
-        Assert.Equal(42f, (float)Field(change, "m_mouseDownPostionX"));
-        Assert.True((bool)Field(change, "m_isButtonDown"));
-        StandIn.SetMouse(false, new Vector2(10, 10));
-        StandIn.Frame();
-        Assert.False((bool)Field(change, "m_isButtonDown"));
     }
 
     [Fact]

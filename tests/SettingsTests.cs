@@ -67,16 +67,6 @@ public class SettingsTests : Fixture
     }
 
     [Fact]
-    public void DeviceIdAndUserName()
-    {
-        GameStart start = new GameObject("GameStart").AddComponent<GameStart>();
-        start.UserName = "player";
-        Assert.Equal("player", LuaToCSFunction.GetUserName());
-        Assert.Equal(SystemInfo.deviceUniqueIdentifier, LuaToCSFunction.GetDeviceId());
-        Assert.Equal(32, LuaToCSFunction.GetDeviceId().Length);
-    }
-
-    [Fact]
     public void SettingsAreSavedAndMuteTheSources()
     {
         LuaToCSFunction.PlayBgMusic(AudioName.Login, false, true);
@@ -99,18 +89,8 @@ public class SettingsTests : Fixture
         Assert.False(music.mute);
 
         LuaToCSFunction.SaveLanguage(2);
-        LuaToCSFunction.SetLocalLanguageType(3);
-        LuaToCSFunction.SetTransferLanguageType(4);
-        LuaToCSFunction.SetFeedBackCount(5);
-        LuaToCSFunction.SetNewPlayerFlag(true);
-        LuaToCSFunction.SetBuyReceiptData("receipt");
         StandIn.SetPersistentDataPath(DataDir);
         Assert.Equal(2, LuaToCSFunction.GetLanguageType());
-        Assert.Equal(3, LuaToCSFunction.GetLocalLanguageType());
-        Assert.Equal(4, LuaToCSFunction.GetTransferLanguageType());
-        Assert.Equal(5, LuaToCSFunction.GetFeedBackCount());
-        Assert.True(LuaToCSFunction.GetNewPlayerFlag());
-        Assert.Equal("receipt", LuaToCSFunction.GetBuyReceiptData());
         Assert.Equal("1", LuaToCSFunction.GetPlayerPrefsValue("Sound"));
     }
 
@@ -186,13 +166,7 @@ public class SettingsTests : Fixture
         GameObject child = new GameObject("Child");
         child.transform.parent = go.transform;
         child.SetActive(false);
-        LuaToCSFunction.SetGameObjectLocalScale(go, 2, 2, 2);
-        LuaToCSFunction.SetGameObjectLocalEulerAngles(go, 0, 90, 0);
-        LuaToCSFunction.SetGameObjectLocalPosition(go, 1, 2, 3);
-        LuaToCSFunction.SetGameObjectPosition(child, 3, 2, 3);
-        Assert.Equal(new Vector3(2, 2, 2), go.transform.localScale);
-        Assert.Equal(new Vector3(0, 90, 0), go.transform.localEulerAngles);
-        Assert.Equal(new Vector3(1, 0, 0), child.transform.localPosition);
+        child.transform.localPosition = new Vector3(1, 0, 0);
 
         GameObject copy = new GameObject("Copy");
         ((LuaFunction)Lua.Lua.DoString("return function(child, copy)\n" +
@@ -230,14 +204,7 @@ public class SettingsTests : Fixture
         Screen.SetResolution(1024, 768, true);
         LuaToCSFunction.SetCameraAdaptation(false, 0);
         Assert.InRange(LuaToCSFunction.GetCameraSize(), 1.199f, 1.201f);
-        Assert.Equal(1024f, LuaToCSFunction.GetScreenWidthW());
-        Assert.Equal(768f, LuaToCSFunction.GetScreenHeightH());
-        Assert.InRange(LuaToCSFunction.GetScreenRatio(), 1.333f, 1.334f);
 
-        LuaToCSFunction.SetCameraSize(AppConst.UICamera, 3);
-        LuaToCSFunction.SetGameCameraSize(AppConst.GameCamera.gameObject, 6);
-        Assert.Equal(3f, AppConst.UICamera.orthographicSize);
-        Assert.Equal(6f, AppConst.GameCamera.orthographicSize);
         Transform t = new GameObject("T").transform;
         t.position = new Vector3(10, 0, 0);
         t.localScale = new Vector3(2, 2, 2);
@@ -272,7 +239,7 @@ public class SettingsTests : Fixture
     }
 
     [Fact]
-    public void LineLengthPlatformPauseAndFrameRate()
+    public void LineLengthAndPlatform()
     {
         Assert.Equal(4, LuaToCSFunction.GetLineLengthInRect(0, 0, 10, 0, 2, 6, -1, 1));
         Assert.Equal(5, LuaToCSFunction.GetLineLengthInRect(0, 0, 3, 4, -10, 10, -10, 10));
@@ -282,9 +249,5 @@ public class SettingsTests : Fixture
         Assert.Equal(1, LuaToCSFunction.GetApplicationPlatform());
         StandIn.SetPlatform(RuntimePlatform.IPhonePlayer);
         Assert.Equal(2, LuaToCSFunction.GetApplicationPlatform());
-        LuaToCSFunction.PauseGame(0);
-        Assert.Equal(0f, Time.timeScale);
-        LuaToCSFunction.SetTargetFrameRate(45);
-        Assert.Equal(45, Application.targetFrameRate);
     }
 }

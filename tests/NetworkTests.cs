@@ -145,7 +145,8 @@ public class NetworkTests : Fixture
         for (int round = 0; round < 100; round++)
         {
             Lua.Lua.DoString("for t = 2, 6 do LuaToCSFunction.ConnectServerByType(t, '127.0.0.1', " + m_server.Port + ") end");
-            Assert.True(RunUntil(() => { lock (Logs) return Logs.Count(l => l.StartsWith("ConnectServerCallback")) == 5 * (round + 1); }));
+            // The first round waits for the thread pool to grow: each connect holds a pool thread while it waits.
+            Assert.True(RunUntil(() => { lock (Logs) return Logs.Count(l => l.StartsWith("ConnectServerCallback")) == 5 * (round + 1); }, 30));
             Assert.Equal(5, clients.Count);
             foreach (int type in new[] { 2, 4, 5, 6 }) SocketManager.Instance.Out.SendSocketPkg(type, 200 + round, 1, Bytes(7));
             string[] heard = new[] { 2, 4, 5, 6 }.Select(t => "SocketReceive.OnRecvPacket " + t + " " + (200 + round) + (t == 4 ? " 0 07" : " 1 07")).ToArray();

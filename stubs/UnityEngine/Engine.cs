@@ -75,7 +75,7 @@ namespace UnityEngine
         public Vector2 mousePosition { get; set; }
     }
 
-    public enum LogType { Error = 0, Log = 3, Exception = 4 }
+    public enum LogType { Error, Log, Exception }
 
     public static class Debug
     {

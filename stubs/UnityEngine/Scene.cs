@@ -103,7 +103,7 @@ namespace UnityEngine
         }
 
         /// <summary>Every value down to Component, the engine's own components included; the object
-        /// links, a behaviour's run state and a renderer's own material stay the clone's.</summary>
+        /// links and a behaviour's run state stay the clone's.</summary>
         static void CopyFields(Component from, Component to)
         {
             for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
@@ -112,7 +112,6 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     Type ft = f.FieldType;
-                    if (ft == typeof(Material)) continue;
                     if (ft.IsValueType || ft == typeof(string) || typeof(Object).IsAssignableFrom(ft)) f.SetValue(to, f.GetValue(from));
                 }
             }

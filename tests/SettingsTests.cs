@@ -92,6 +92,7 @@ public class SettingsTests : Fixture
         StandIn.SetPersistentDataPath(DataDir);
         Assert.Equal(2, LuaToCSFunction.GetLanguageType());
         Assert.Equal("1", LuaToCSFunction.GetPlayerPrefsValue("Sound"));
+        Assert.Equal("3|5", Lua.Lua.DoString("LuaToCSFunction.SetNewbieGuideData('3|5') return LuaToCSFunction.GetNewbieGuideData()")[0]);
     }
 
     [Fact]

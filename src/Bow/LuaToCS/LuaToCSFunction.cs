@@ -741,7 +741,7 @@ namespace Bow.LuaToCS
 
         public static string GetNewbieGuideData()
         {
-            return GetPackageName();
+            return ConfigManager.Instance.NewBieGuideData;
         }
 
         public static string GetPackageName()

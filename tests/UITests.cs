@@ -136,10 +136,14 @@ public class UITests : Fixture
         StandIn.Click(Child(ShowAlert(AlertType.ServerMaintenance), "ConfirmBtn"));
         Assert.True(StandIn.QuitRequested);
 
-        GUIManager.Instance.RemoveView(GUIManager.Instance.AlertView);
-        typeof(GUIManager).GetField("_controllers", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(GUIManager.Instance, new Dictionary<System.Type, IUIController>());
+        AlertController alert = GUIManager.Instance.AlertView;
+        alert.Hide();
         StandIn.Click(Child(ShowAlert(AlertType.GoToShopUpdateAPP), "ConfirmBtn"));
         Assert.Contains("currentActivity.launchAppDetail()", StandIn.DeviceCalls);
+
+        alert.Hide();
+        alert.Release();
+        Assert.False(alert.IsLoaded);
     }
 
     LoadingController ShowLoading(LoadState state)

@@ -103,7 +103,8 @@ namespace Bow.UI
 
         internal override void Show()
         {
-            // Reloads only after Hide; if an instance already exists, it is left as it is.
+            // Reloads only after Hide, and shows the model's current data; if an instance already
+            // exists, it is left as it is.
             if (ui == null)
             {
                 ui = ObjectPoolManager.Instance.LoadObjectByName(prefabName, AppConst.UIRoot, false);
@@ -111,6 +112,7 @@ namespace Bow.UI
                 ui.transform.localPosition = Vector3.zero;
                 ui.transform.localScale = Vector3.one;
                 SetMaskShow(true);
+                SetView(((AlertController)uiControl).uiModel);
             }
         }
 

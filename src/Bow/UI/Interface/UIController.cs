@@ -202,13 +202,16 @@ namespace Bow.UI.Interface
             m_mask.transform.localScale = Vector3.one;
         }
         /// <summary>
-        /// The instance is detached before DestroyImmediate. Then unused assets are unloaded and a
-        /// collection is forced.
+        /// The instance, if any, is detached before DestroyImmediate. Then unused assets are unloaded
+        /// and a collection is forced.
         /// </summary>
         internal virtual void Release()
         {
-            ui.transform.parent = null;
-            UnityEngine.Object.DestroyImmediate(ui);
+            if (ui != null)
+            {
+                ui.transform.parent = null;
+                UnityEngine.Object.DestroyImmediate(ui);
+            }
             UnityEngine.Resources.UnloadUnusedAssets();
             GC.Collect();
         }//释放当前prefab

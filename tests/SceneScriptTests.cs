@@ -78,6 +78,10 @@ public class SceneScriptTests : Fixture
         StandIn.Run(3f);
         Assert.Equal(3, ticks);
         Assert.False(countDown.IsInvoking("StartCountDown"));
+
+        countDown.SetTotalTime(2, true);
+        StandIn.Run(1.1f);
+        Assert.Equal(4, ticks);
     }
 
     [Fact]

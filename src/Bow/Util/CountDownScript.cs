@@ -38,8 +38,8 @@ namespace Bow.Util
                     m_totalTime = time;
                 }
             }
-            // Only the first call starts ticking, once per second after a 1 s delay. Later calls
-            // never add a second repeat.
+            // A call while not ticking starts ticking, once per second after a 1 s delay. Calls
+            // while ticking never add a second repeat.
             if (!isInit)
             {
                 isInit = true;
@@ -73,8 +73,7 @@ namespace Bow.Util
             }
             else
             {
-                // isInit stays true, so a later SetTotalTime changes the count but does not start
-                // ticking again.
+                // StopTotalTime clears isInit, so a later SetTotalTime starts ticking again.
                 StopTotalTime();
                 if (m_timeType == TimeType.Seconds)
                 {
@@ -96,6 +95,7 @@ namespace Bow.Util
         internal void StopTotalTime()
         {
             CancelInvoke("StartCountDown");
+            isInit = false;
         }
 
 

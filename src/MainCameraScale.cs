@@ -129,7 +129,7 @@ public class MainCameraScale : MonoBehaviour {
             {
                 // Touching a building's own child under a "BuildingSelect" parent keeps the drag
                 // state; any other hit, or no hit, tells the script side to reset building drags.
-                if (m_sceneHit.collider.gameObject.transform.parent.tag != "BuildingSelect")
+                if (m_sceneHit.collider.gameObject.transform.parent == null || m_sceneHit.collider.gameObject.transform.parent.tag != "BuildingSelect")
                 {
                     LuaFramework.Util.CallMethod("BuildingScene", "ResetDragingBuildingState", new object[0]);
                 }
@@ -152,10 +152,9 @@ public class MainCameraScale : MonoBehaviour {
                 isCameraScale = false;
                 ChangeCameraMoveState(true);
                 this.second = Event.current.mousePosition;
-                // Screen drag is turned into world movement and scaled by the current size over
-                // initCameraSize. At double zoom-out the same finger travel moves the map twice as
-                // far, so the map keeps up with the finger.
-                m_targetPos = (m_cam.ScreenToWorldPoint(first) - m_cam.ScreenToWorldPoint(second)) * m_cam.orthographicSize / initCameraSize;
+                // Screen drag is turned into world movement, which already scales with the current
+                // size, so the map keeps up with the finger at any zoom.
+                m_targetPos = m_cam.ScreenToWorldPoint(first) - m_cam.ScreenToWorldPoint(second);
                 // Y is negated because Event.mousePosition counts down from the top of the screen,
                 // while world Y points up.
                 m_targetPos = transform.position + new Vector3(m_targetPos.x, -m_targetPos.y, m_targetPos.z);
@@ -670,8 +669,7 @@ public class MainCameraScale : MonoBehaviour {
         {
             adjustor = (standard_aspect / device_aspect);
         }
-        // initCameraSize becomes BestCameraSize here, overriding the value read in Start. Drag
-        // scaling is measured against this size.
+        // initCameraSize becomes BestCameraSize here, overriding the value read in Start.
         initCameraSize = BestCameraSize;
         ca.orthographicSize = initCameraSize;
         m_effectCamera.orthographicSize = initCameraSize;

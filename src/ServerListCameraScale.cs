@@ -154,7 +154,7 @@ public class ServerListCameraScale : MonoBehaviour
 			RaycastHit raycastHit2;
 			if (Physics.Raycast(ray2, out raycastHit2))
 			{
-				if (raycastHit2.collider.gameObject.transform.parent.tag != "Building")
+				if (raycastHit2.collider.gameObject.transform.parent == null || raycastHit2.collider.gameObject.transform.parent.tag != "Building")
 				{
 					LuaFramework.Util.CallMethod("BuildingScene", "ResetDragingBuildingState");
 				}
@@ -177,9 +177,8 @@ public class ServerListCameraScale : MonoBehaviour
 			this.isCameraScale = false;
 			this.isCameraMove = true;
 			this.second = Event.current.mousePosition;
-			// The world-space drag delta is scaled by current size over the size at start, so a
-			// drag moves the map further when zoomed out.
-			this.m_targetPos = (this.m_cam.ScreenToWorldPoint(this.first) - this.m_cam.ScreenToWorldPoint(this.second)) * this.m_cam.orthographicSize / this.initCameraSize;
+			// The world-space drag delta already follows the zoom, so the map keeps up with the finger.
+			this.m_targetPos = (this.m_cam.ScreenToWorldPoint(this.first) - this.m_cam.ScreenToWorldPoint(this.second));
 			// Y is negated because GUI event coordinates grow downward while world Y grows upward.
 			this.m_targetPos = this.transform.position + new Vector3(this.m_targetPos.x, -this.m_targetPos.y, this.m_targetPos.z);
 			this.m_targetPos.z = -10f;

@@ -34,10 +34,10 @@ public class SetBattleCameraSize : MonoBehaviour
 		}
 		else if (currentaspectf < standardaspect)
 		{
-			// Size 4 is divided by the aspect mismatch ratio for both narrower and wider screens;
-			// a 16:9 screen gives about 3.6.
+			// A narrower screen grows size 4 by the aspect mismatch ratio, so the 16:10 width stays
+			// in view; an unlisted 4:3 screen gives 4.8.
 			x = standardaspect / currentaspectf;
-			ca.orthographicSize = ca.orthographicSize / x;
+			ca.orthographicSize = ca.orthographicSize * x;
 			LuaFramework.AppConst.EffectCamera.GetComponent<Camera>().orthographicSize = ca.orthographicSize;
 		}
 		else

@@ -144,10 +144,9 @@ public class SmallWorldCameraScale : MonoBehaviour
             ConfigManager.Instance.IsMoveWorldMap = false;
             second = Event.current.mousePosition;
             
-            // World delta between the drag start and the current point, scaled by current size
-            // over the size at start, so the pan per pixel follows the zoom. Y is flipped because
-            // GUI event positions count from the top of the screen.
-            m_targetPos = ((m_cam.ScreenToWorldPoint(first) - m_cam.ScreenToWorldPoint(second)) * m_cam.orthographicSize / initCameraSize);
+            // World delta since the previous drag event, which already follows the zoom. Y is
+            // flipped because GUI event positions count from the top of the screen.
+            m_targetPos = (m_cam.ScreenToWorldPoint(first) - m_cam.ScreenToWorldPoint(second));
 
             m_targetPos = transform.position + new Vector3(m_targetPos.x, -m_targetPos.y, m_targetPos.z);
             // Fixed camera depth; the map is assumed to lie in front of z = -10.
@@ -157,13 +156,14 @@ public class SmallWorldCameraScale : MonoBehaviour
 
             moveInertia = new Vector3(moveInertia.x, -moveInertia.y, 0);
 
-            m_offXY = second - first;
+            m_offXY = second - startMousePosition;
             // Over 3 pixels of drift turns the press into a map move, and the mouse-up then sends
             // no tap to Lua.
             if (System.Math.Abs(m_offXY.x) > 3.0f || System.Math.Abs(m_offXY.y) > 3.0f)
             {
                 ConfigManager.Instance.IsMoveWorldMap = true;
             }
+            first = second;
 
             SizeDisX = (m_cam.orthographicSize - ConstSize / adjustor) * (StandardWidth / StandardHeight);
             SizeDisY = (m_cam.orthographicSize - ConstSize / adjustor) * 1f;
@@ -657,8 +657,7 @@ public class SmallWorldCameraScale : MonoBehaviour
             this.adjustor = standard / adjustor;
         }
 
-        // initCameraSize becomes BestCameraSize here, replacing the size read in Start; drag
-        // scaling in OnGUI is relative to this value.
+        // initCameraSize becomes BestCameraSize here, replacing the size read in Start.
         initCameraSize = BestCameraSize;
 
         ca.orthographicSize = initCameraSize;

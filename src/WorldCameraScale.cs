@@ -165,7 +165,7 @@ public class WorldCameraScale : MonoBehaviour
                 }
 
                 m_ray = m_cam.ScreenPointToRay(Input.mousePosition);
-                if (Physics.Raycast(m_ray, out m_hit) && (m_hit.collider.gameObject.tag == "World" || m_hit.collider.gameObject.transform.parent.tag == "World"))
+                if (Physics.Raycast(m_ray, out m_hit) && (m_hit.collider.gameObject.tag == "World" || m_hit.collider.gameObject.transform.parent != null && m_hit.collider.gameObject.transform.parent.tag == "World"))
                 { 
                     m_showCastleEnterFlag = true;
                 }
@@ -195,9 +195,8 @@ public class WorldCameraScale : MonoBehaviour
 				m_firstPos = m_cam.ScreenToWorldPoint (first);
 				m_secondPos = m_cam.ScreenToWorldPoint (second);
 
-				// Scales the world-space drag by current size over initial size, so a zoomed-out
-				// camera moves further for the same finger travel.
-				m_targetPos = (m_firstPos - m_secondPos) * m_cam.orthographicSize / initCameraSize;
+				// The world-space drag already follows the zoom, so the map keeps up with the finger.
+				m_targetPos = (m_firstPos - m_secondPos);
 
 				m_tempTargetPos = transform.position +  new Vector3 (m_targetPos.x, -m_targetPos.y, m_targetPos.z);
 

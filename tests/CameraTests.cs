@@ -133,6 +133,11 @@ public class CameraTests : Fixture
         LuaToCSFunction.SetAllGameCameraSize(1);
         Assert.Equal(2f, cam.orthographicSize);
         Assert.Equal(2f, effect.orthographicSize);
+
+        LuaToCSFunction.SetCameraInitSize(8);
+        Press(Centre);
+        DragTo(new Vector2(860, 540));
+        Near(2 * Px100, cam.transform.position.x);
     }
 
     [Fact]
@@ -199,6 +204,13 @@ public class CameraTests : Fixture
         Pinch(200, 80, 1);
         Near(3.6f, cam.orthographicSize);
         Assert.Equal(cam.orthographicSize, cam.transform.FindChild("FarmerCamera").GetComponent<Camera>().orthographicSize);
+        Lift();
+
+        cam.transform.position = new Vector3(0, 50, -10);
+        cam.orthographicSize = 8;
+        Press(Centre);
+        DragTo(new Vector2(860, 540));
+        Near(2 * Px100, cam.transform.position.x);
     }
 
     [Fact]
@@ -219,6 +231,14 @@ public class CameraTests : Fixture
         Near(-(3.3f - 0.8f), cam.transform.position.y);
         Release(Vector2.zero);
         Assert.Equal(1, Logs.Count(l => l.StartsWith("ClickSmallWorldMap")));
+        StandIn.Frames(80);
+        cam.transform.position = new Vector3(0, 0, -10);
+        cam.orthographicSize = 4;
+        Press(Centre);
+        DragTo(new Vector2(960, 590));
+        DragTo(new Vector2(960, 640));
+        Near(Px100, cam.transform.position.y);
+        Release(new Vector2(960, 640));
         StandIn.Frames(40);
 
         Pinch(200, 80, 5);
@@ -243,6 +263,12 @@ public class CameraTests : Fixture
         Lift();
         StandIn.Frames(30);
         Assert.Equal(3f, cam.orthographicSize);
+
+        cam.transform.position = new Vector3(0, 0, -10);
+        cam.orthographicSize = 8;
+        Press(Centre);
+        DragTo(new Vector2(860, 540));
+        Near(2 * Px100, cam.transform.position.x);
     }
 
     [Fact]
@@ -262,6 +288,11 @@ public class CameraTests : Fixture
         StandIn.Frame();
         Assert.Equal(4f, ipad.orthographicSize);
         Assert.Equal(4f, effect.orthographicSize);
+
+        Screen.SetResolution(800, 600, true);
+        new GameObject("Battle3").AddComponent<Camera>().gameObject.AddComponent<SetBattleCameraSize>();
+        StandIn.Frame();
+        Near(4.8f, effect.orthographicSize, 0.001f);
     }
 
     [Fact]

@@ -19,8 +19,8 @@ public class FarmerScript : MonoBehaviour
         if (m_posVec.x <= -3 || m_posVec.x >= 3)
         {
             m_reverge *= -1;
-            m_offX *= m_reverge;
-            transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y * m_reverge, transform.rotation.z, transform.rotation.w);
+            m_offX *= -1;
+            transform.rotation = new Quaternion(transform.rotation.x, transform.rotation.y * -1, transform.rotation.z, transform.rotation.w);
         }
     }
 }

@@ -126,6 +126,11 @@ namespace Bow.UI
                 m_progress.gameObject.SetActive(false);
                 m_pointTemp = m_filesCountPoint;
                 // Repeats full slider sweeps until m_bStopFlag is set.
+                if (m_roundPlayTask != null)
+                {
+                    m_roundPlayTask.Stop();
+                }
+                m_bStopFlag = false;
                 m_roundPlayTask = new Task(PlayProgressAnim(), true);
                 m_roundPlayTask.Start();
             }

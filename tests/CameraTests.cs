@@ -89,6 +89,16 @@ public class CameraTests : Fixture
         Release(Vector2.zero);
     }
 
+    /// <summary>Zoomed out to twice the start size, 100 px of finger travel moves the camera twice as far in world units.</summary>
+    static void DragKeepsUpWithTheFingerAtSizeEight(Camera cam, float y)
+    {
+        cam.transform.position = new Vector3(0, y, -10);
+        cam.orthographicSize = 8;
+        Press(Centre);
+        DragTo(new Vector2(860, 540));
+        Near(2 * Px100, cam.transform.position.x);
+    }
+
     [Fact]
     public void MainCameraPansGlidesZoomsAndEasesBack()
     {
@@ -134,10 +144,7 @@ public class CameraTests : Fixture
         Assert.Equal(2f, cam.orthographicSize);
         Assert.Equal(2f, effect.orthographicSize);
 
-        LuaToCSFunction.SetCameraInitSize(8);
-        Press(Centre);
-        DragTo(new Vector2(860, 540));
-        Near(2 * Px100, cam.transform.position.x);
+        DragKeepsUpWithTheFingerAtSizeEight(cam, 0);
     }
 
     [Fact]
@@ -205,12 +212,7 @@ public class CameraTests : Fixture
         Near(3.6f, cam.orthographicSize);
         Assert.Equal(cam.orthographicSize, cam.transform.FindChild("FarmerCamera").GetComponent<Camera>().orthographicSize);
         Lift();
-
-        cam.transform.position = new Vector3(0, 50, -10);
-        cam.orthographicSize = 8;
-        Press(Centre);
-        DragTo(new Vector2(860, 540));
-        Near(2 * Px100, cam.transform.position.x);
+        DragKeepsUpWithTheFingerAtSizeEight(cam, 50);
     }
 
     [Fact]
@@ -263,12 +265,7 @@ public class CameraTests : Fixture
         Lift();
         StandIn.Frames(30);
         Assert.Equal(3f, cam.orthographicSize);
-
-        cam.transform.position = new Vector3(0, 0, -10);
-        cam.orthographicSize = 8;
-        Press(Centre);
-        DragTo(new Vector2(860, 540));
-        Near(2 * Px100, cam.transform.position.x);
+        DragKeepsUpWithTheFingerAtSizeEight(cam, 0);
     }
 
     [Fact]

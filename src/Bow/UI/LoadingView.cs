@@ -75,11 +75,11 @@ namespace Bow.UI
 
         /// <summary>
         /// Exactly one of the two logos ends up active, chosen by the string from
-        /// GetNewbieGuideData.
+        /// GetPackageName.
         /// </summary>
         internal void Init()
         {
-            if (LuaToCSFunction.GetNewbieGuideData() == "com.Quanora.CallofWar.GoldenAgeAgain.HUAWEI")
+            if (LuaToCSFunction.GetPackageName() == "com.Quanora.CallofWar.GoldenAgeAgain.HUAWEI")
             {
                 m_logo.gameObject.SetActive(true);
                 m_logoEmpire.gameObject.SetActive(false);

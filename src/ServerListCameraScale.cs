@@ -319,9 +319,9 @@ public class ServerListCameraScale : MonoBehaviour
 			//向下滚
 			else if (Input.GetAxis("Mouse ScrollWheel") < 0)
 			{
-				var tt = this.m_cam.orthographicSize;
-				var t = this.m_cam.orthographicSize + this.m_cam.orthographicSize * this.m_scaleSpeed;
-				this.m_cam.orthographicSize = t;
+				var oldZoom = this.m_cam.orthographicSize;
+				var newZoom = this.m_cam.orthographicSize + this.m_cam.orthographicSize * this.m_scaleSpeed;
+				this.m_cam.orthographicSize = newZoom;
 				if (this.m_cam.orthographicSize >= this.DefaultMaxSize / this.adjustor)
 				{
 					this.m_cam.orthographicSize = this.DefaultMaxSize / this.adjustor;
@@ -334,8 +334,8 @@ public class ServerListCameraScale : MonoBehaviour
 
 				// The size growth is passed to BorderScale so the position shifts inward by the
 				// same amount when the wider view crosses a border.
-				this.SizeDisX = (this.m_cam.orthographicSize - tt) * (this.StandardWidth / this.StandardHeight);
-				this.SizeDisY = (this.m_cam.orthographicSize - tt) * 1f;
+				this.SizeDisX = (this.m_cam.orthographicSize - oldZoom) * (this.StandardWidth / this.StandardHeight);
+				this.SizeDisY = (this.m_cam.orthographicSize - oldZoom) * 1f;
 				this.BorderScale(this.SizeDisX, this.SizeDisY);
 			}
 
@@ -349,23 +349,23 @@ public class ServerListCameraScale : MonoBehaviour
 		// moveDis is the length of the last drag step, which HandleMouseInput uses as its
 		// threshold.
 		this.moveDis = Mathf.Sqrt(this.moveInertia.x * this.moveInertia.x + this.moveInertia.y * this.moveInertia.y);
-		var tt = Vector3.zero;
+		var vector = Vector3.zero;
 		if (va > 0 && va < 1)
 		{
 			// For durations under 1 s, shorter flicks give stronger inertia: 0.2 s gives 8x the
 			// drag vector and 0.9 s gives 1x.
-			tt = this.inertia * (1f - va) * 10;
+			vector = this.inertia * (1f - va) * 10;
 		}
 		else if (va >= 1)
 		{
-			tt = this.inertia * va;
+			vector = this.inertia * va;
 		}
 		else if (va <= 0)
 		{
-			tt = Vector3.zero;
+			vector = Vector3.zero;
 		}
 
-		return tt;
+		return vector;
 	}
 
 	private void Update()
@@ -377,23 +377,21 @@ public class ServerListCameraScale : MonoBehaviour
 			float standardaspect = 1.6f;
 			// adjustor is at least 1 and grows as the aspect moves away from 1.6 in either
 			// direction; for example 16:9 (1.778) gives about 1.11.
-			var h = (float) Screen.width / (float) Screen.height;
+			var currentaspectf = (float) Screen.width / (float) Screen.height;
 			this.StandardWidth = Screen.width;
 			this.StandardHeight = Screen.height;
-			if (h >= standardaspect)
+			if (currentaspectf >= standardaspect)
 			{
-				this.adjustor = h / standardaspect;
+				this.adjustor = currentaspectf / standardaspect;
 			}
 			else
 			{
-				this.adjustor = standardaspect / h;
+				this.adjustor = standardaspect / currentaspectf;
 			}
 
 			this.SizeDisX = (this.m_cam.orthographicSize - this.ConstSize / this.adjustor) * (this.StandardWidth / this.StandardHeight);
 			this.SizeDisY = (this.m_cam.orthographicSize - this.ConstSize / this.adjustor) * 1f;
-			var nv = this.transform.position;
-			nv = this.BorderMove(nv);
-			TweenPosition.Begin(this.m_cam.transform.gameObject, 0f, nv);
+			TweenPosition.Begin(this.m_cam.transform.gameObject, 0f, this.BorderMove(this.transform.position));
 		}
 
 		this.speedTime += Time.deltaTime;
@@ -525,9 +523,9 @@ public class ServerListCameraScale : MonoBehaviour
 		}
 		else if (isEnlargeValue < 0)
 		{
-			var tt = this.m_cam.orthographicSize;
-			var t = this.m_cam.orthographicSize + this.m_cam.orthographicSize * this.scaleSpeed;
-			this.m_cam.orthographicSize = t;
+			var oldZoom = this.m_cam.orthographicSize;
+			var newZoom = this.m_cam.orthographicSize + this.m_cam.orthographicSize * this.scaleSpeed;
+			this.m_cam.orthographicSize = newZoom;
 			if (this.m_cam.orthographicSize >= this.DefaultMaxSize / this.adjustor)
 			{
 				this.m_cam.orthographicSize = this.DefaultMaxSize / this.adjustor;
@@ -538,8 +536,8 @@ public class ServerListCameraScale : MonoBehaviour
 				this.boost = true;
 			}
 
-			this.SizeDisX = (this.m_cam.orthographicSize - tt) * (this.StandardWidth / this.StandardHeight);
-			this.SizeDisY = (this.m_cam.orthographicSize - tt) * 1f;
+			this.SizeDisX = (this.m_cam.orthographicSize - oldZoom) * (this.StandardWidth / this.StandardHeight);
+			this.SizeDisY = (this.m_cam.orthographicSize - oldZoom) * 1f;
 			this.BorderScale(this.SizeDisX, this.SizeDisY);
 		}
 		else
@@ -599,21 +597,21 @@ public class ServerListCameraScale : MonoBehaviour
 
 	private int isEnlarge(Vector2 oP1, Vector2 oP2, Vector2 nP1, Vector2 nP2)
 	{
-		float l = Mathf.Sqrt((oP1.x - oP2.x) * (oP1.x - oP2.x) + (oP1.y - oP2.y) * (oP1.y - oP2.y));
-		float r = Mathf.Sqrt((nP1.x - nP2.x) * (nP1.x - nP2.x) + (nP1.y - nP2.y) * (nP1.y - nP2.y));
+		float leng1 = Mathf.Sqrt((oP1.x - oP2.x) * (oP1.x - oP2.x) + (oP1.y - oP2.y) * (oP1.y - oP2.y));
+		float leng2 = Mathf.Sqrt((nP1.x - nP2.x) * (nP1.x - nP2.x) + (nP1.y - nP2.y) * (nP1.y - nP2.y));
 
 		// A change under 10 pixels counts as no pinch. Speed is the pixel change divided by 800,
 		// so a 40 px change gives 5% per step.
-		if (r - l >= 10f)
+		if (leng2 - leng1 >= 10f)
 		{
-			this.scaleSpeed = (r - l) / 800f;
+			this.scaleSpeed = (leng2 - leng1) / 800f;
 			// The return value 1 shrinks the size (zoom in) and −1 grows it.
 			return 1;
 		}
 
-		if (l - r >= 10f)
+		if (leng1 - leng2 >= 10f)
 		{
-			this.scaleSpeed = (l - r) / 800f;
+			this.scaleSpeed = (leng1 - leng2) / 800f;
 			return -1;
 		}
 
@@ -649,19 +647,19 @@ public class ServerListCameraScale : MonoBehaviour
 			return;
 		}
 
-		var tt = size;
+		var targetSize = size;
 		// Only the absolute DefaultMinSize..DefaultMaxSize range is applied here, not the
 		// adjustor-scaled limits used for input.
 		if (size < this.DefaultMinSize)
 		{
-			tt = this.DefaultMinSize;
+			targetSize = this.DefaultMinSize;
 		}
 		else if (size > this.DefaultMaxSize)
 		{
-			tt = this.DefaultMaxSize;
+			targetSize = this.DefaultMaxSize;
 		}
 
-		this.m_cam.orthographicSize = tt;
+		this.m_cam.orthographicSize = targetSize;
 		this.SizeDisX = (this.m_cam.orthographicSize - this.ConstSize / this.adjustor) * (this.StandardWidth / this.StandardHeight);
 		this.SizeDisY = (this.m_cam.orthographicSize - this.ConstSize / this.adjustor) * 1f;
 	}

@@ -311,9 +311,9 @@ public class SmallWorldCameraScale : MonoBehaviour
             }
             else if (Input.GetAxis("Mouse ScrollWheel") < 0)
             {
-                float oldDis = m_cam.orthographicSize;
-                float vl = m_cam.orthographicSize + m_cam.orthographicSize * m_scaleSpeed;
-                m_cam.orthographicSize = vl;
+                float oldZoom = m_cam.orthographicSize;
+                float newZoom = m_cam.orthographicSize + m_cam.orthographicSize * m_scaleSpeed;
+                m_cam.orthographicSize = newZoom;
                 if (m_cam.orthographicSize >= DefaultMaxSize / this.adjustor)
                 {
                     m_cam.orthographicSize = DefaultMaxSize / this.adjustor;
@@ -324,8 +324,8 @@ public class SmallWorldCameraScale : MonoBehaviour
                 }
                 // When zooming out, the change in size moves the camera back from the edges
                 // through BorderScale.
-                SizeDisX = (m_cam.orthographicSize - oldDis) * (StandardWidth / StandardHeight);
-                SizeDisY = (m_cam.orthographicSize - oldDis) * 1f;
+                SizeDisX = (m_cam.orthographicSize - oldZoom) * (StandardWidth / StandardHeight);
+                SizeDisY = (m_cam.orthographicSize - oldZoom) * 1f;
                 BorderScale(SizeDisX, SizeDisY);
             }
             oldPosition1 = newPosition1;
@@ -516,9 +516,9 @@ public class SmallWorldCameraScale : MonoBehaviour
 
     void ModifyCameraSize()
     {
-        int eMes = isEnlarge(oldPosition1, oldPosition2, newPosition1, newPosition2);
+        int scaleStatus = isEnlarge(oldPosition1, oldPosition2, newPosition1, newPosition2);
 
-        if (eMes > 0)
+        if (scaleStatus > 0)
         {
             m_cam.orthographicSize = m_cam.orthographicSize - m_cam.orthographicSize * scaleSpeed;
 
@@ -532,11 +532,11 @@ public class SmallWorldCameraScale : MonoBehaviour
                 narrow = true;
             }
         }
-        else if (eMes < 0)
+        else if (scaleStatus < 0)
         {
-            float oldDis = m_cam.orthographicSize;
-            float vl = m_cam.orthographicSize + m_cam.orthographicSize * scaleSpeed;
-            m_cam.orthographicSize = vl;
+            float oldZoom = m_cam.orthographicSize;
+            float newZoom = m_cam.orthographicSize + m_cam.orthographicSize * scaleSpeed;
+            m_cam.orthographicSize = newZoom;
             if (m_cam.orthographicSize >= DefaultMaxSize / (this.adjustor))
             {
                 m_cam.orthographicSize = DefaultMaxSize / (this.adjustor);
@@ -547,8 +547,8 @@ public class SmallWorldCameraScale : MonoBehaviour
                 boost = true;
             }
 
-            SizeDisX = (m_cam.orthographicSize - oldDis) * (StandardWidth / StandardHeight);
-            SizeDisY = (m_cam.orthographicSize - oldDis) * 1f;
+            SizeDisX = (m_cam.orthographicSize - oldZoom) * (StandardWidth / StandardHeight);
+            SizeDisY = (m_cam.orthographicSize - oldZoom) * 1f;
 
             BorderScale(SizeDisX, SizeDisY);
         }

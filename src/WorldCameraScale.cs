@@ -207,8 +207,8 @@ public class WorldCameraScale : MonoBehaviour
                 int maxx = (int)Math.Round((2 * m_tempTargetPos.y + m_tempTargetPos.x) / 1.4);
                 int minx = (int)Math.Round((2 * m_tempTargetPos.y - m_tempTargetPos.x) / 1.4);
 
-                float tj = 0.5f * Math.Abs(Vector3.Distance(m_firstPos, m_secondPos));
-                float tjHalf = tj/2;
+                float slideX = 0.5f * Math.Abs(Vector3.Distance(m_firstPos, m_secondPos));
+                float slideY = slideX/2;
 
                 double angle = Math.Atan2(m_secondPos.y - m_firstPos.y, m_secondPos.x - m_firstPos.x) * 180 / Math.PI;
 
@@ -226,19 +226,19 @@ public class WorldCameraScale : MonoBehaviour
                 }
 
                 // The target is past one diagonal edge and the drag pushes further out. The move
-                // is replaced by a slide along that edge: tj is half the drag length and tjHalf is
-                // half of tj, which gives the 2:1 slope of the diamond border.
+                // is replaced by a slide along that edge: slideX is half the drag length and
+                // slideY is half of slideX, which gives the 2:1 slope of the diamond border.
                 if(
                     (minx <= minPos && (m_secondPos.y < m_firstPos.y || m_secondPos.x < m_firstPos.x))                    
                 )
                 {
                     if(angle > 0)
                     {
-                        m_targetPos = transform.position +  new Vector3 (tj, tjHalf, m_targetPos.z);
+                        m_targetPos = transform.position +  new Vector3 (slideX, slideY, m_targetPos.z);
                     }                    
                     else
                     {
-                        m_targetPos = transform.position +  new Vector3 (-tj, -tjHalf, m_targetPos.z);
+                        m_targetPos = transform.position +  new Vector3 (-slideX, -slideY, m_targetPos.z);
                     }
                 }
                 else if(
@@ -249,11 +249,11 @@ public class WorldCameraScale : MonoBehaviour
                     // two ways it can slide along the border.
                     if(angle < 45)
                     {
-                        m_targetPos = transform.position +  new Vector3 (-tj, -tjHalf, m_targetPos.z);
+                        m_targetPos = transform.position +  new Vector3 (-slideX, -slideY, m_targetPos.z);
                     }
                     else                    
                     {
-                        m_targetPos = transform.position +  new Vector3 (tj, tjHalf, m_targetPos.z);
+                        m_targetPos = transform.position +  new Vector3 (slideX, slideY, m_targetPos.z);
                     }
                 }
                 else if(
@@ -262,11 +262,11 @@ public class WorldCameraScale : MonoBehaviour
                 {
                     if(m_secondPos.y < m_firstPos.y)
                     {
-                        m_targetPos = transform.position +  new Vector3 (tj, -tjHalf, m_targetPos.z);
+                        m_targetPos = transform.position +  new Vector3 (slideX, -slideY, m_targetPos.z);
                     }
                     else
                     {
-                        m_targetPos = transform.position +  new Vector3 (-tj, tjHalf, m_targetPos.z);
+                        m_targetPos = transform.position +  new Vector3 (-slideX, slideY, m_targetPos.z);
                     }
                 }
                 else if(
@@ -275,11 +275,11 @@ public class WorldCameraScale : MonoBehaviour
                 {
                     if(m_secondPos.y > m_firstPos.y)
                     {
-                        m_targetPos = transform.position +  new Vector3 (-tj, tjHalf, m_targetPos.z);
+                        m_targetPos = transform.position +  new Vector3 (-slideX, slideY, m_targetPos.z);
                     }
                     else
                     {
-                        m_targetPos = transform.position +  new Vector3 (tj, -tjHalf, m_targetPos.z);
+                        m_targetPos = transform.position +  new Vector3 (slideX, -slideY, m_targetPos.z);
                     }
                 }
                 else
@@ -731,9 +731,9 @@ public class WorldCameraScale : MonoBehaviour
 
     void ModifyCameraSize()
     {
-        int type = isEnlarge(oldPosition1, oldPosition2, newPosition1, newPosition2);
+        int scaleStatus = isEnlarge(oldPosition1, oldPosition2, newPosition1, newPosition2);
 
-        if (type > 0)
+        if (scaleStatus > 0)
         {
 			m_cam.orthographicSize = m_cam.orthographicSize - m_cam.orthographicSize*scaleSpeed;
 
@@ -747,7 +747,7 @@ public class WorldCameraScale : MonoBehaviour
                 narrow = true;
             }
         }
-        else if (type < 0)
+        else if (scaleStatus < 0)
         {
 			float _last = m_cam.orthographicSize;
 			float newSize = m_cam.orthographicSize + m_cam.orthographicSize*scaleSpeed;

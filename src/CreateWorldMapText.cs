@@ -32,8 +32,8 @@ public class CreateWorldMapText : MonoBehaviour {
         {
             for (int j = 0; j < 100; j++)
             {
-                xx = (1.4f * count) * ((float)i - (float)j);
-                yy = (0.7f * count) * ((float)i + (float)j);              
+                xx = (1.4f * count) * (i - j);
+                yy = (0.7f * count) * (i + j);              
                 CreatePlots(xx, yy);
             }
         }

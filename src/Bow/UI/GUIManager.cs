@@ -146,8 +146,7 @@ namespace Bow.UI
             IUIController controller=null;
             if (!_controllers.TryGetValue(type, out controller))
             {                
-                T temp = new T();
-                controller = temp as IUIController;
+                controller = new T();
 
                 _controllers.Add(type, controller);
             }

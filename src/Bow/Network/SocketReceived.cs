@@ -34,11 +34,11 @@ namespace Bow.Network
         {
             if (m_pkgListDic.ContainsKey(client))
             {
-                // Code 34 on the Main connection is handled right here on the receiving thread and
-                // never reaches Lua.
-                if (m_codeDic[client] == ClientType.Main && pkg.Code == 34)
+                // GetVersionPkg on the Main connection is handled right here on the receiving
+                // thread and never reaches Lua.
+                if (m_codeDic[client] == ClientType.Main && pkg.Code == (short)NetSocketTypeCode.GetVersionPkg)
                 {
-                    GetVersionAttribute attribute = m_pkgListDic[client].GetAttribute((int)pkg.Code) as GetVersionAttribute;
+                    GetVersionAttribute attribute = m_pkgListDic[client].GetAttribute(pkg.Code) as GetVersionAttribute;
                     attribute.OnRecvPacket(pkg, client, server);
                 }
                 else

@@ -114,20 +114,20 @@ namespace Bow.LuaToCS
             float width = Screen.width;
             float height = Screen.height;
             float ratio = width / height;
-            float sorate = 1.6f;
+            float standardaspect = 1.6f;
             float result = 1.0f;
 
             if (special == true)
             {
                 result = caSize;
             }
-            else if (ratio >= sorate)
+            else if (ratio >= standardaspect)
             {
-                result = ratio / sorate;
+                result = ratio / standardaspect;
             }
             else
             {
-                result = sorate / ratio;
+                result = standardaspect / ratio;
             }
 
             cameraRoot.orthographicSize = result;

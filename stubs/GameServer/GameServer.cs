@@ -1,7 +1,7 @@
 // Game server stand-in: not the real server. TCP on 127.0.0.1 with the project's own packet class:
-// code 34 (version) is answered with a "key,value|key,value" text built from what it got, code 35
-// (game log) is printed, any other packet is sent back to its sender as it came. Also the feedback
-// mail server stand-in: HTTP on 127.0.0.1, prints each mail it receives and answers OK.
+// GetVersionPkg (34) is answered with a "key,value|key,value" text built from what it got, GameLog
+// (35) is printed, any other packet is sent back to its sender as it came. Also the feedback mail
+// server stand-in: HTTP on 127.0.0.1, prints each mail it receives and answers OK.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -9,6 +9,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using Bow.Network;
 using ServerLibrary;
 
 namespace GameServer
@@ -69,15 +70,15 @@ namespace GameServer
             Packet copy = new Packet(pkg.Code) { ClientID = pkg.ClientID, Parameter2 = pkg.Parameter2 };
             copy.Write(body);
             Received.Add(Tuple.Create(number, copy));
-            if (pkg.Code == 34)
+            if (pkg.Code == (short)NetSocketTypeCode.GetVersionPkg)
             {
-                Packet reply = new Packet(34);
+                Packet reply = new Packet((short)NetSocketTypeCode.GetVersionPkg);
                 reply.WriteString("platform," + (body.Length > 0 ? body[0] : 0) + "|connection," + number);
                 client.SendTCP(reply);
             }
-            else if (pkg.Code == 35)
+            else if (pkg.Code == (short)NetSocketTypeCode.GameLog)
             {
-                Packet log = new Packet(35);
+                Packet log = new Packet((short)NetSocketTypeCode.GameLog);
                 log.Write(body);
                 Console.WriteLine("[game log] " + log.ReadString());
             }
